@@ -1,12 +1,9 @@
-using MivoZaSECG;
-using SingleChannelECG.sub_forms.ecg_winform;
 using System.Windows.Forms;
 using System.Net;
 using System.Threading;
 using eJetMicro2CSharp;
 using System.IO;
 using System.Data;
-using System.Windows;
 using System;
 
 

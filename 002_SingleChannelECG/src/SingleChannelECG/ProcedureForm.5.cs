@@ -6,9 +6,7 @@ using System.Windows.Forms.Integration;
 using System.Windows.Threading; 
 using System.Drawing;
 using System.Linq;
-using WindowsFormsApplication1;
 using eJetMicro2CSharp;
-using PCOMMUI;
  
 namespace SingleChannelECG
 {

@@ -1,7 +1,5 @@
 using System.Threading;
 using System.Windows.Forms;
-using ECGCSharp;
-using DebugFST;
 using System.Drawing;
 using ProcedureLib;
 

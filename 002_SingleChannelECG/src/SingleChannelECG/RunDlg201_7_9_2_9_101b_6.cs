@@ -1,9 +1,7 @@
-using SECGBaseLib;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZedGraph;
 using System.Threading;
 using System.Media;
 
