@@ -440,9 +440,9 @@ namespace SingleChannelECG
             sbret.Append("var d = new Date();\n");
             sbret.Append("var n = d.getSeconds();\n");
             sbret.Append("if ((n % 2) == 0)   \n");
-            sbret.Append("{document.getElementById(ElementById).style.backgroundColor = 'pink'};");
+            sbret.Append("{document.getElementById(ElementById).style.backgroundColor = 'pink'}");
             sbret.Append("else\n");
-            sbret.Append("{document.getElementById(ElementById).style.backgroundColor = ''};");
+            sbret.Append("{document.getElementById(ElementById).style.backgroundColor = ''}");
             sbret.Append("}\n");
             sbret.Append("</script> \n");
 

@@ -113,7 +113,7 @@ namespace SingleChannelECG
 
 
 
-        public static System.Collections.ArrayList SelfDefineParameter = new System.Collections.ArrayList();
+        public static System.Collections.ArrayList SelfDefineParameter = System.Collections.ArrayList.Repeat("", 100);
 
         public static string ResetGlobalRunningTime = "";
         public static string GoToProcedure = "";
