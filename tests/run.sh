@@ -3,6 +3,8 @@
 set -u
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# unixODBC finds the Access driver stand-in (stubs/odbc) through the odbcinst.ini the build writes.
+export ODBCSYSINI="$PWD/bin/Debug/net48"
 export DOTNET_CLI_HOME="${DOTNET_CLI_HOME:-$HOME}" NUGET_PACKAGES="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
 # Mono keeps the registry under HOME: each run starts from a fresh one.
 export HOME="$(mktemp -d)"
