@@ -56,7 +56,7 @@ namespace SingleChannelECG
                 100d,
                 150d,
                 'C',
-                DISPLAY.ZOOM_4x);
+                DISPLAY.D10MM);
             // The dialog is placed at the main window's X and a fixed Y of 35, so it sits near the
             // top of the screen, lined up with that window. StartPosition must be Manual, or
             // Location is ignored.
@@ -116,7 +116,7 @@ namespace SingleChannelECG
                 150d,
                 500d,
                 'D',
-                DISPLAY.ZOOM_4x);
+                DISPLAY.D10MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
 
@@ -160,7 +160,7 @@ namespace SingleChannelECG
                 this,
                 iPulseWidth,
                 eSingleChLead,
-                DISPLAY.ZOOM_1x);
+                DISPLAY.D20MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
             runDlg.StartPosition = FormStartPosition.Manual;
@@ -192,7 +192,7 @@ namespace SingleChannelECG
             RunDlg2_25_4_107_1_1_2 runDlg = new RunDlg2_25_4_107_1_1_2(
                 this,
                 eSingleChLead,
-                DISPLAY.ZOOM_4x);
+                DISPLAY.D10MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
             runDlg.StartPosition = FormStartPosition.Manual;
@@ -249,7 +249,7 @@ namespace SingleChannelECG
                 iOffset,
                 isCommonModeTest,
                 eSingleChLead,
-                DISPLAY.ZOOM_8x,
+                DISPLAY.D4MM,
                 dRTIAmp,
                 dRange,
                 uc2_25Procedure.Get4_107_2selected_percent());
@@ -271,13 +271,13 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
             // This test always uses lead I; there is no lead choice from the user control.
-            SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+            SECGOOutputLeadSelect(LEAD_E.RA);
             // 25 Hz written as 25 * 60 = 1500 keeps the frequency × 60 rule visible.
             SetParameter((decimal)0.50, 25, 25 * 60);
 
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE);
 
-            RunDlg2_25_4_108_3_2 runDlg = new RunDlg2_25_4_108_3_2(this, DISPLAY.ZOOM_1x);
+            RunDlg2_25_4_108_3_2 runDlg = new RunDlg2_25_4_108_3_2(this, DISPLAY.D20MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
             runDlg.StartPosition = FormStartPosition.Manual;
@@ -296,7 +296,7 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
 
-            SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+            SECGOOutputLeadSelect(LEAD_E.RA);
             // 1 mV at 2 Hz; 2 × 60 gives the 120. The pulse width of 50 is fixed here rather than
             // read from the user control.
             SetParameter(1, 2, 120);
@@ -304,7 +304,7 @@ namespace SingleChannelECG
 
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE_PULSE);
             
-            RunDlg2_25_4_108_3_2_b runDlg = new RunDlg2_25_4_108_3_2_b(this, DISPLAY.ZOOM_1x);
+            RunDlg2_25_4_108_3_2_b runDlg = new RunDlg2_25_4_108_3_2_b(this, DISPLAY.D20MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
             runDlg.StartPosition = FormStartPosition.Manual;
@@ -340,7 +340,7 @@ namespace SingleChannelECG
                 this,
                 eSingleChLead,
                 isWithoutVref,
-                DISPLAY.ZOOM_4x);
+                DISPLAY.D10MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
             runDlg.StartPosition = FormStartPosition.Manual;
@@ -380,7 +380,7 @@ namespace SingleChannelECG
                 this,
                 eSingleChLead,
                 isWithoutVref,
-                DISPLAY.ZOOM_4x);
+                DISPLAY.D10MM);
 
             Point formLoc = formSECG.Location;
             formLoc.Y = 35; 

@@ -397,7 +397,7 @@ namespace SingleChannelECG
             // carrying into this one.
             ResetToDefaultValues();
 
-            LEAD_E lead = LEAD_E.LEAD_2;
+            LEAD_E lead = LEAD_E.LA;
             SECGOOutputLeadSelect(lead);
 
             string strRunIndication = uc2_27Procedure.return_select_special_wavefoem_7_9_2_9_101b_4_speical_wave_form();
@@ -407,17 +407,17 @@ namespace SingleChannelECG
             
             double dAmp1_101_2 = uc2_27Procedure.Get1_101_2Amp();
             DISPLAY display;
-            // The amplitude picks the display scale. A negative value gives AMP_DEFAULT, below 2.0
-            // gives AMP_0, below 4.0 gives AMP_1, and anything else gives AMP_2. For example, 3.0
-            // gives AMP_1.
+            // The amplitude picks the display scale. A negative value gives D10MM, below 2.0
+            // gives D20MM, below 4.0 gives D10MM, and anything else gives D4MM. For example, 3.0
+            // gives D10MM.
             if (dAmp1_101_2 < 0)
-                    display = DISPLAY.AMP_DEFAULT;
+                    display = DISPLAY.D10MM;
             else if (dAmp1_101_2 < 2.0)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp1_101_2 < 4.0)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
 
             RunDlg201_7_9_2_9_101b_4 dlg = new RunDlg201_7_9_2_9_101b_4(this, strRunIndication, display);
             Point location = formSECG.Location;
@@ -445,7 +445,7 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
 
-            LEAD_E lead = LEAD_E.LEAD_2;
+            LEAD_E lead = LEAD_E.LA;
             SECGOOutputLeadSelect(lead);
 
             SetParameter(1, 1.0M, 80);
@@ -460,13 +460,13 @@ namespace SingleChannelECG
             double dAmp1_101_2 = uc2_27Procedure.Get1_101_2Amp();
             DISPLAY display;
             if (dAmp1_101_2 < 0)
-                display = DISPLAY.AMP_DEFAULT;
+                display = DISPLAY.D10MM;
             else if (dAmp1_101_2 < 2.0)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp1_101_2 < 4.0)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
 
             RunDlg201_7_9_2_9_101b_5 dlg = new RunDlg201_7_9_2_9_101b_5(this, strRunIndication, display);
             Point location = formSECG.Location;
@@ -488,7 +488,7 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
 
-            LEAD_E lead = LEAD_E.LEAD_2;
+            LEAD_E lead = LEAD_E.LA;
             SECGOOutputLeadSelect(lead);
 
             string strRunIndication = uc2_27Procedure.return_select_special_wavefoem_7_9_2_9_101b_6_speical_wave_form();
@@ -498,13 +498,13 @@ namespace SingleChannelECG
             double dAmp1_101_2 = uc2_27Procedure.Get1_101_2Amp();
             DISPLAY display;
             if (dAmp1_101_2 < 0)
-                display = DISPLAY.AMP_DEFAULT;
+                display = DISPLAY.D10MM;
             else if (dAmp1_101_2 < 2.0)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp1_101_2 < 4.0)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             
 
             RunDlg201_7_9_2_9_101b_6 dlg = new RunDlg201_7_9_2_9_101b_6(this, strRunIndication, display);
@@ -544,13 +544,13 @@ namespace SingleChannelECG
 
             DISPLAY display;
             if (dAmp < 0)
-                display = DISPLAY.AMP_DEFAULT;
+                display = DISPLAY.D10MM;
             else if (dAmp < 2.0)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp < 4.0)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             // The amplitude is passed on unchanged, so the dialog also receives a negative value
             // when the sine branch was taken.
             RunDlg2_27_1_101_1 dlg = new RunDlg2_27_1_101_1(this, dAmp, iMethodHRandLTPA, lead, display);
@@ -583,13 +583,13 @@ namespace SingleChannelECG
 
             DISPLAY display;
             if (dAmp < 0)
-                display = DISPLAY.AMP_DEFAULT;
+                display = DISPLAY.D10MM;
             else if (dAmp < 2.0)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp < 4.0)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             RunDlg2_27_1_101_1 dlg = new RunDlg2_27_1_101_1(this, dAmp, iMethodHRandLTPA, lead, display);
             Point location = formSECG.Location;
             location.Y = 35;
@@ -640,13 +640,13 @@ namespace SingleChannelECG
 
             DISPLAY display;
             // Unlike the special waveform runs, there is no negative branch here, so a negative
-            // amplitude gives AMP_0.
+            // amplitude gives D20MM.
             if (dAmp < 2)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp < 4)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             RunDlg2_27_1_101_2 dlg = new RunDlg2_27_1_101_2(this, dAmp, iDCOffset, bTriangle, lead, false, display);
                 Point location = formSECG.Location;
                 location.Y = 35;
@@ -680,11 +680,11 @@ namespace SingleChannelECG
 
             DISPLAY display;
             if (dAmp < 2)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp < 4)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             RunDlg2_27_1_101_2 dlg = new RunDlg2_27_1_101_2(this, dAmp, 0, bTriangle, lead, true, display);
             Point location = formSECG.Location;
             location.Y = 35;
@@ -731,11 +731,11 @@ namespace SingleChannelECG
 
             DISPLAY display;
             if (dAmp < 2)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp < 4)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             RunDlg2_27_1_101_3 dlg = new RunDlg2_27_1_101_3(this, dAmp, dFreq, iDCOffset, lead, bAdmittanceHigh, false, display);
             Point location = formSECG.Location;
             location.Y = 35;
@@ -773,11 +773,11 @@ namespace SingleChannelECG
 
             DISPLAY display;
             if (dAmp < 2)
-                display = DISPLAY.AMP_0;
+                display = DISPLAY.D20MM;
             else if (dAmp < 4)
-                display = DISPLAY.AMP_1;
+                display = DISPLAY.D10MM;
             else
-                display = DISPLAY.AMP_2;
+                display = DISPLAY.D4MM;
             RunDlg2_27_1_101_3 dlg = new RunDlg2_27_1_101_3(this, dAmp, dFreq, iDCOffset, lead, bAdmittanceHigh, true, display);
             Point location = formSECG.Location;
             location.Y = 35;
@@ -803,15 +803,15 @@ namespace SingleChannelECG
             LEAD_E lead = uc2_27Procedure.Get1_101_5Lead();
             switch (lead)
             {
-                case LEAD_E.LEAD_1:
+                case LEAD_E.RA:
                     SECGOOutputLeadSelect(true, false, false,
                         true, false, false, false, false, false, false);
                     break;
-                case LEAD_E.LEAD_2:
+                case LEAD_E.LA:
                     SECGOOutputLeadSelect(false, true, false,
                         true, false, false, false, false, false, false);
                     break;
-                case LEAD_E.LEAD_3:
+                case LEAD_E.LL:
                     SECGOOutputLeadSelect(false, false, true,
                         true, false, false, false, false, false, false);
                     break;
@@ -825,7 +825,7 @@ namespace SingleChannelECG
 
            
 
-            RunDlg2_27_1_101_5 dlg = new RunDlg2_27_1_101_5(this, lead, DISPLAY.AMP_1);
+            RunDlg2_27_1_101_5 dlg = new RunDlg2_27_1_101_5(this, lead, DISPLAY.D10MM);
             Point location = formSECG.Location;
             location.Y = 35;
             dlg.StartPosition = FormStartPosition.Manual;
@@ -844,9 +844,9 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
 
-            SECGOOutputLeadSelect(LEAD_E.LEAD_1);
+            SECGOOutputLeadSelect(LEAD_E.RA);
 
-            decimal dAmp = uc2_27Procedure.Amp1_101_6A;
+            decimal dAmp = uc2_27Procedure.get_1_101_6A();
             // Decimal division, so an amplitude of 0 throws DivideByZeroException before any
             // output. For example, 10 gives 0.1 and 4 gives 0.25.
             decimal value100uV = 1 / dAmp;
@@ -854,7 +854,7 @@ namespace SingleChannelECG
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
             // The dialog receives the derived value, not the panel amplitude.
-            RunDlg2_27_1_101_6A dlg = new RunDlg2_27_1_101_6A(this, DISPLAY.AMP_1, value100uV);
+            RunDlg2_27_1_101_6A dlg = new RunDlg2_27_1_101_6A(this, DISPLAY.D10MM, value100uV);
             Point location = formSECG.Location;
             location.Y = 35;
             dlg.StartPosition = FormStartPosition.Manual;
@@ -874,13 +874,13 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
 
-            SECGOOutputLeadSelect(LEAD_E.LEAD_1);
+            SECGOOutputLeadSelect(LEAD_E.RA);
 
             SetParameter(1, 10.0M, 600);
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
             int iInitMin = uc2_27Procedure.Get1_101_6BMinute();
-            RunDlg2_27_1_101_6B dlg = new RunDlg2_27_1_101_6B(this, iInitMin, DISPLAY.AMP_0);
+            RunDlg2_27_1_101_6B dlg = new RunDlg2_27_1_101_6B(this, iInitMin, DISPLAY.D20MM);
 
 
             Point location = formSECG.Location;
@@ -901,12 +901,12 @@ namespace SingleChannelECG
         {
             ResetToDefaultValues();
 
-            SECGOOutputLeadSelect(LEAD_E.LEAD_1);
+            SECGOOutputLeadSelect(LEAD_E.RA);
 
             SetParameter(0.5M, 25.0M, 1500);
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE);
 
-            RunDlg2_27_1_101_7 dlg = new RunDlg2_27_1_101_7(this, DISPLAY.AMP_0);
+            RunDlg2_27_1_101_7 dlg = new RunDlg2_27_1_101_7(this, DISPLAY.D20MM);
             Point location = formSECG.Location;
             location.Y = 35;
             dlg.StartPosition = FormStartPosition.Manual;

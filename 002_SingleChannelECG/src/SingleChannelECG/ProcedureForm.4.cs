@@ -16,7 +16,7 @@ namespace SingleChannelECG
       // this one.
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       // Display length is waves per second times 60, so 0.5 Hz gives 30 and 2 Hz gives 120; the
       // fraction is truncated by the int cast below.
       double dWavePerSec = this.uc2_27Procedure.Get1_101_8A1Freq();
@@ -26,7 +26,7 @@ namespace SingleChannelECG
       //output sine wave
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
       //display 8A1 screen
-      RunDlg2_27_1_101_8A1 dlg = new RunDlg2_27_1_101_8A1(this, dWavePerSec, DISPLAY.ONE);
+      RunDlg2_27_1_101_8A1 dlg = new RunDlg2_27_1_101_8A1(this, dWavePerSec, DISPLAY.D20MM);
       // The dialog takes the simulator window's X but a fixed top of 35, so it lines up
       // horizontally with that window near the screen top.
       Point spt = formSECG.Location;
@@ -52,7 +52,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead III
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_III);
+      this.SECGOOutputLeadSelect(LEAD_E.LL);
       //set 10mm/mV, 25mm/s
       this.SetParameter(2.0M, 1M, 60);
       //get 200 or 700
@@ -62,7 +62,7 @@ namespace SingleChannelECG
       this.PulseWidth(Convert.ToDecimal(iPulseWidth));
       //パルス(なだらかに立ち上がる)
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE_PULSE);
-      RunDlg2_27_1_101_8A2 dlg = new RunDlg2_27_1_101_8A2(this, iPulseWidth, DISPLAY.TWO);
+      RunDlg2_27_1_101_8A2 dlg = new RunDlg2_27_1_101_8A2(this, iPulseWidth, DISPLAY.D10MM);
       //画面位置補正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -77,12 +77,12 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       //set 3mm/mV, 25mm/s
       this.SetParameter(3.0M, 1.0M, 60);
       //パルス(急に立ち上がる)
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.RECTANGLE_PULSE);//60BPM
-      RunDlg2_27_1_101_8B dlg = new RunDlg2_27_1_101_8B(this, DISPLAY.TWO);
+      RunDlg2_27_1_101_8B dlg = new RunDlg2_27_1_101_8B(this, DISPLAY.D10MM);
       //画面位置補正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -110,7 +110,7 @@ namespace SingleChannelECG
       //output sine wave
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
       //display 201.12.1.101.9 screen
-      RunDlg2_27_1_101_9 dlg = new RunDlg2_27_1_101_9(this, lead, DISPLAY.ONE);
+      RunDlg2_27_1_101_9 dlg = new RunDlg2_27_1_101_9(this, lead, DISPLAY.D20MM);
       //画面位置補正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -149,7 +149,7 @@ namespace SingleChannelECG
       float fDurationTime = this.uc2_27Procedure.Get1_101_11Duration();
       // The dialog gets the same frequency value used to choose the mains flag, so its text
       // matches what is being output.
-      RunDlg2_27_1_101_11 dlg = new RunDlg2_27_1_101_11(this, iBaselineFreq, lead, fDurationTime, DISPLAY.TWO);
+      RunDlg2_27_1_101_11 dlg = new RunDlg2_27_1_101_11(this, iBaselineFreq, lead, fDurationTime, DISPLAY.D10MM);
       //画面位置補正
       Point spt = formSECG.Location;
       spt.Y = 30;
@@ -172,16 +172,16 @@ namespace SingleChannelECG
       this.SECGOOutputLeadSelect(lead);
       //set 0mm/mV, 1.5mm/s
       this.SetParameter(0, 0.15M, 90);
-      // Initialised only to satisfy the compiler; the out parameter below always overwrites it.
+      // Initialised only to satisfy the compiler; the ref parameter below always overwrites it.
       double dAmpDividedBy = 0.0;
       //属性値は0.5か1
-      int iAmp = this.uc2_27Procedure.Get1_101_12PacingAmp(out dAmpDividedBy);
+      int iAmp = this.uc2_27Procedure.Get1_101_12PacingAmp(ref dAmpDividedBy);
       //10mmp-p, RA lead
       this.PaceSetting(100.0M, iAmp, Convert.ToDecimal(dAmpDividedBy), 0.2M, 0, 90, true);
       //output sine wave
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-      RunDlg2_27_1_101_12 dlg = new RunDlg2_27_1_101_12(this, iAmp, dAmpDividedBy, lead, DISPLAY.TWO);
+      RunDlg2_27_1_101_12 dlg = new RunDlg2_27_1_101_12(this, iAmp, dAmpDividedBy, lead, DISPLAY.D10MM);
       //画面位置補正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -200,7 +200,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
 
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       OPT_2_27_1_101_13_E eOpt = this.uc2_27Procedure.Get1_101_13Opt();
       // Unipolar pacing at 60 BPM is the default; only the options reaching the default branch
       // switch to non-unipolar at 80 BPM.
@@ -208,15 +208,15 @@ namespace SingleChannelECG
       int iBPM = 60;
       switch (eOpt)
       {
-        case OPT_2_27_1_101_13_E.UNIPOLAR:
+        case OPT_2_27_1_101_13_E.Default:
           //gain 1mm, speed 25.0mm/sec
           this.SetParameter(1M, 1M, 60);
           break;
-        case OPT_2_27_1_101_13_E.BIPOLAR:
+        case OPT_2_27_1_101_13_E.Amplitude0:
           //gain 0, speed 25.0mm/sec
           this.SetParameter(0M, 1M, 60);
           break;
-        // Every option other than UNIPOLAR and BIPOLAR lands here, including the double-spike
+        // Every option other than Default and Amplitude0 lands here, including the double-spike
         // options checked later.
         default:
           //gain 1mm, speed 12.5mm/sec
@@ -234,7 +234,7 @@ namespace SingleChannelECG
       decimal dPacingDuration4Spec = 0.2M;
       // Bipolar pacing sends 0 instead of 0.2 in the fourth PaceSetting argument; both branches
       // otherwise make the same call.
-      if (OPT_2_27_1_101_13_E.BIPOLAR == eOpt)
+      if (OPT_2_27_1_101_13_E.Amplitude0 == eOpt)
       {
         dPacingDuration4Spec = 0;
         this.PaceSetting(100.0M, iPacingAmp, Convert.ToDecimal(dPacingDuration), dPacingDuration4Spec, Convert.ToDecimal(iOvershoot), Convert.ToDecimal(iBPM), bUnipolar);
@@ -244,14 +244,14 @@ namespace SingleChannelECG
 
       // The double-spike offsets are set by ticking the simulator form's checkboxes directly,
       // after PaceSetting has run.
-      if (OPT_2_27_1_101_13_E.DOUBLE150 == eOpt)
+      if (OPT_2_27_1_101_13_E.DoublePulse150 == eOpt)
         this.formSECG.PacingDouble150ms.Checked = true;
-      else if (OPT_2_27_1_101_13_E.DOUBLE250 == eOpt)
+      else if (OPT_2_27_1_101_13_E.DoublePulse250 == eOpt)
         this.formSECG.PacingDouble250ms.Checked = true;
 
       //呼吸を振動＝ 呼吸 + pacing
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
-      RunDlg2_27_1_101_13 dlg = new RunDlg2_27_1_101_13(this, eOpt, iPacingAmp, dPacingDuration, iOvershoot, DISPLAY.TWO);
+      RunDlg2_27_1_101_13 dlg = new RunDlg2_27_1_101_13(this, eOpt, iPacingAmp, dPacingDuration, iOvershoot, DISPLAY.D10MM);
       //画面位置補正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -282,7 +282,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       double dPacingAmp = 0.0;
       // The value read here is used as the gain passed to SetParameter, not as a pacing amplitude.
       dPacingAmp = this.uc2_27Procedure.Get1_101_14Amp();
@@ -298,7 +298,7 @@ namespace SingleChannelECG
 
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
 
-      RunDlg2_27_1_101_14 dlg = new RunDlg2_27_1_101_14(this, dPacingAmp, iQRS, DISPLAY.ONE);
+      RunDlg2_27_1_101_14 dlg = new RunDlg2_27_1_101_14(this, dPacingAmp, iQRS, DISPLAY.D20MM);
       //画面位置补正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -313,7 +313,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       //判斷基線信號的呼吸是否為 0
       bool bIsBaselineZero = false;
       int iBPM = this.uc2_27Procedure.Get1_101_15L_BPM();
@@ -325,7 +325,7 @@ namespace SingleChannelECG
       // BPM is given to both SetParameter and PaceSetting so the two stay in step.
       this.PaceSetting(iQRS, 0, 2.0M, dTWaveAmp, 0, iBPM, true);
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
-      RunDlg2_27_1_101_15L dlg = new RunDlg2_27_1_101_15L(this, iBPM, iQRS, bIsBaselineZero, DISPLAY.ONE, dTWaveAmp);
+      RunDlg2_27_1_101_15L dlg = new RunDlg2_27_1_101_15L(this, iBPM, iQRS, bIsBaselineZero, DISPLAY.D20MM, dTWaveAmp);
       //画面位置补正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -340,7 +340,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       int iBPM = this.uc2_27Procedure.Get1_101_15U_BPM();
       this.SetParameter(1, 1M, iBPM);
 
@@ -349,7 +349,7 @@ namespace SingleChannelECG
       this.PaceSetting(iQRS, 0, 2.0M, 0, 0, 80, true);
 
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
-      RunDlg2_27_1_101_15U dlg = new RunDlg2_27_1_101_15U(this, iBPM, iQRS, DISPLAY.ONE);
+      RunDlg2_27_1_101_15U dlg = new RunDlg2_27_1_101_15U(this, iBPM, iQRS, DISPLAY.D20MM);
       //画面位置补正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -377,7 +377,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
       double dAmp = this.uc2_27Procedure.Get1_101_15N_Amp();
       int iBPMParam = this.uc2_27Procedure.Get1_101_15N_BPM();
       this.SetParameter((decimal)dAmp, 1M, iBPMParam);
@@ -385,7 +385,7 @@ namespace SingleChannelECG
       int iQRS = this.uc2_27Procedure.Get1_101_15N_QRS();
       this.PaceSetting(iQRS, 0, 2.0M, 0, 0, iBPMParam, true);
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
-      RunDlg2_27_1_101_15N dlg = new RunDlg2_27_1_101_15N(this, dAmp, iBPMParam, iQRS, DISPLAY.ONE);
+      RunDlg2_27_1_101_15N dlg = new RunDlg2_27_1_101_15N(this, dAmp, iBPMParam, iQRS, DISPLAY.D20MM);
       //画面位置补正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -400,7 +400,7 @@ namespace SingleChannelECG
     {
       this.ResetToDefaultValues();
       //set output to lead I
-      this.SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+      this.SECGOOutputLeadSelect(LEAD_E.RA);
 
       int iBPM = this.uc2_27Procedure.Get1_101_15S_BPM();
       int mains_frequency_Hz = this.uc2_27Procedure.Get1_101_15S_mains_frequency_Hz();
@@ -418,7 +418,7 @@ namespace SingleChannelECG
       else
         this.BaselineSetting(false, true, 0.1M, false, true, false, false);
 
-      RunDlg2_27_1_101_15S dlg = new RunDlg2_27_1_101_15S(this, iBPM, DISPLAY.ONE, mains_frequency_Hz);
+      RunDlg2_27_1_101_15S dlg = new RunDlg2_27_1_101_15S(this, iBPM, DISPLAY.D20MM, mains_frequency_Hz);
       //画面位置补正
       Point spt = formSECG.Location;
       spt.Y = 35;
@@ -444,15 +444,15 @@ namespace SingleChannelECG
       this.SetParameter((decimal)dAmp, (decimal)dWavePerSec, (int)(dWavePerSec * 60));
       this.SECGMainOutputEnable(bTriangle ? MAIN_OUTPUT_SELECT.TRIANGLE : MAIN_OUTPUT_SELECT.SINE);
 
-      DISPLAY eDisplay = DISPLAY.ONE;
-      // Amplitude bands pick the dialog layout: under 2 gives ONE, 2 up to under 4 gives TWO, and
-      // 4 or more gives THREE.
+      DISPLAY eDisplay = DISPLAY.D20MM;
+      // Amplitude bands pick the dialog layout: under 2 gives D20MM, 2 up to under 4 gives D10MM, and
+      // 4 or more gives D4MM.
       if (dAmp < 2.0)
-        eDisplay = DISPLAY.ONE;
+        eDisplay = DISPLAY.D20MM;
       else if (dAmp < 4)
-        eDisplay = DISPLAY.TWO;
+        eDisplay = DISPLAY.D10MM;
       else
-        eDisplay = DISPLAY.THREE;
+        eDisplay = DISPLAY.D4MM;
 
       RunDlg2_27_1_101_16 dlg = new RunDlg2_27_1_101_16(this, dAmp, dWavePerSec, bTriangle, false, lead, eDisplay);
       //画面位置补正
@@ -473,7 +473,7 @@ namespace SingleChannelECG
       //set output to lead I or II
       this.SECGOOutputLeadSelect(lead);
       // Amplitude and frequency are fixed at 1 here, so the band check below always chooses
-      // DISPLAY.ONE.
+      // DISPLAY.D20MM.
       double dAmp = 1.0;
       double dWavePerSec = 1.0;
       bool bTriangle = this.uc2_27Procedure.Is1_101_16_AR_Triangle();
@@ -481,13 +481,13 @@ namespace SingleChannelECG
       this.SetParameter((decimal)dAmp, (decimal)dWavePerSec, (int)(dWavePerSec * 60));
       this.SECGMainOutputEnable(bTriangle ? MAIN_OUTPUT_SELECT.TRIANGLE : MAIN_OUTPUT_SELECT.SINE);
 
-      DISPLAY eDisplay = DISPLAY.ONE;
+      DISPLAY eDisplay = DISPLAY.D20MM;
       if (dAmp < 2.0)
-        eDisplay = DISPLAY.ONE;
+        eDisplay = DISPLAY.D20MM;
       else if (dAmp < 4)
-        eDisplay = DISPLAY.TWO;
+        eDisplay = DISPLAY.D10MM;
       else
-        eDisplay = DISPLAY.THREE;
+        eDisplay = DISPLAY.D4MM;
 
       RunDlg2_27_1_101_16Tri dlg = new RunDlg2_27_1_101_16Tri(this, lead, bTriangle, eDisplay);
       //画面位置补正
@@ -517,13 +517,13 @@ namespace SingleChannelECG
       this.SetParameter((decimal)dAmp, (decimal)dWavePerSec, (int)(dWavePerSec * 60));
       this.SECGMainOutputEnable(bTriangle ? MAIN_OUTPUT_SELECT.TRIANGLE : MAIN_OUTPUT_SELECT.SINE);
 
-      DISPLAY eDisplay = DISPLAY.ONE;
+      DISPLAY eDisplay = DISPLAY.D20MM;
       if (dAmp < 2.0)
-        eDisplay = DISPLAY.ONE;
+        eDisplay = DISPLAY.D20MM;
       else if (dAmp < 4)
-        eDisplay = DISPLAY.TWO;
+        eDisplay = DISPLAY.D10MM;
       else
-        eDisplay = DISPLAY.THREE;
+        eDisplay = DISPLAY.D4MM;
 
       RunDlg2_27_1_101_16 dlg = new RunDlg2_27_1_101_16(this, dAmp, dWavePerSec, bTriangle, true, lead, eDisplay);
       //画面位置补正
@@ -566,7 +566,7 @@ namespace SingleChannelECG
       this.PaceSetting(100, 0, 2.0M, (decimal)dTWave, 0, 80, true);
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
 
-      RunDlg2_27_1_101_17 dlg = new RunDlg2_27_1_101_17(this, dTWave, lead, DISPLAY.ONE);
+      RunDlg2_27_1_101_17 dlg = new RunDlg2_27_1_101_17(this, dTWave, lead, DISPLAY.D20MM);
       //画面位置补正
       Point spt = formSECG.Location;
       spt.Y = 35;

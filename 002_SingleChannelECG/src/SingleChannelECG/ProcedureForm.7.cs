@@ -9,10 +9,10 @@ namespace SingleChannelECG
 	{
 		private void REF_2_27(RUN_2_27_E rule)
 		{
-			// Only the E1_6_POINTS rule may run without a checked-out licence. The GB or non-GB
+			// Only the R1_101_1 rule may run without a checked-out licence. The GB or non-GB
 			// feature is chosen by isGBAssistant.
 			if (!AssistantLicence.CheckoutLicence(isGBAssistant ? AssistantFeature_E.FEATURE_GB201_2_27:AssistantFeature_E.FEATURE_201_2_27) &&
-				rule != RUN_2_27_E.E1_6_POINTS)
+				rule != RUN_2_27_E.R1_101_1)
 			{
 				AssistantActiveDlg activeDlg = new AssistantActiveDlg(false);
 				// Cancelling the activation dialog closes the whole procedure form. Any other
@@ -46,82 +46,82 @@ namespace SingleChannelECG
 			// afterwards.
 			switch (rule)
 			{
-				case RUN_2_27_E.E1_6_POINTS:
+				case RUN_2_27_E.R1_101_1:
 					newForm = REF_2_27_1_101_1();
 					break;
-				case RUN_2_27_E.E1_INVERT_PRECORDIAL_POINTS:
+				case RUN_2_27_E.R1_101_2:
 					newForm = REF_2_27_1_101_2();
 					break;
-				case RUN_2_27_E.E2_POSITION_CHANGE:
+				case RUN_2_27_E.R1_101_3:
 					newForm = REF_2_27_1_101_3();
 					break;
-				case RUN_2_27_E.E4_WANDER_ELECTRODE:
+				case RUN_2_27_E.R1_101_5:
 					newForm = REF_2_27_1_101_5();
 					break;
-				case RUN_2_27_E.E5_11_A_DC_OFFSET:
+				case RUN_2_27_E.R1_101_6A:
 					newForm = REF_2_27_1_101_6A();
 					break;
-				case RUN_2_27_E.E5_11_B_DC_OFFSET:
+				case RUN_2_27_E.R1_101_6B:
 					newForm = REF_2_27_1_101_6B();
 					break;
-                case RUN_2_27_E.E6_DROP_OUT_COMMON_MODE_VOLTAGE:
+                case RUN_2_27_E.R1_101_7:
 					newForm = REF_2_27_1_101_7();
 					break;
-				case RUN_2_27_E.E8_A1_BASE_LINE_FILTER:
+				case RUN_2_27_E.R1_101_8A1:
 					newForm = REF_2_27_1_101_8A1();
 					break;
-				case RUN_2_27_E.E8_A2_BASE_LINE_FILTER:
+				case RUN_2_27_E.R1_101_8A2:
 					newForm = REF_2_27_1_101_8A2();
 					break;
-				case RUN_2_27_E.E8_B_BASE_LINE_FILTER:
+				case RUN_2_27_E.R1_101_8B:
 					newForm = REF_2_27_1_101_8B();
 					break;
-				case RUN_2_27_E.E9_MUSIC_EXTRACTION:
+				case RUN_2_27_E.R1_101_9:
 					newForm = REF_2_27_1_101_9();
 					break;
-				case RUN_2_27_E.E11_LINEARITY_AND_DYNAMIC_RANGE:
+				case RUN_2_27_E.R1_101_11:
 					newForm = REF_2_27_1_101_11();
 					break;
-				case RUN_2_27_E.E12_INPUT_IMPEDANCE:
+				case RUN_2_27_E.R1_101_12:
 					newForm = REF_2_27_1_101_12();
 					break;
-				case RUN_2_27_E.E13_COMMON_MODE_REJECTION_RATIO:
+				case RUN_2_27_E.R1_101_13:
 					newForm = REF_2_27_1_101_13();
 					break;
-				case RUN_2_27_E.E15_GAIN_ACCURACY:
+				case RUN_2_27_E.R1_101_14:
 					newForm = REF_2_27_1_101_14();
 					break;
-				case RUN_2_27_E.E16_LF_BANDWIDTH_1_8_25:
+				case RUN_2_27_E.R1_101_15L:
 					newForm = REF_2_27_1_101_15L();
 					break;
-				case RUN_2_27_E.E16_LF_BANDWIDTH_3_5_25:
+				case RUN_2_27_E.R1_101_15U:
 					newForm = REF_2_27_1_101_15U();
 					break;
-				case RUN_2_27_E.E16_LF_BANDWIDTH_FOR_ARRHY:
+				case RUN_2_27_E.R1_101_15A:
 					newForm = REF_2_27_1_101_15A();
 					break;
-				case RUN_2_27_E.E16_LF_BANDWIDTH_FOR_NORM:
+				case RUN_2_27_E.R1_101_15N:
 					newForm = REF_2_27_1_101_15N();
 					break;
-				case RUN_2_27_E.E16_LF_BANDWIDTH_FOR_STRESS:
+				case RUN_2_27_E.R1_101_15S:
 					newForm = REF_2_27_1_101_15S();
 					break;
-                case RUN_2_27_E.E17_HF_BANDWIDTH:
+                case RUN_2_27_E.R1_101_16:
 					newForm = REF_2_27_1_101_16();
 					break;
-				case RUN_2_27_E.E17_HF_BANDWIDTH_FOR_ARRYTHMIA:
+				case RUN_2_27_E.R1_101_16_AR:
 					newForm = REF_2_27_1_101_16_AR();
 					break;
-				case RUN_2_27_E.E19_ALTERNATING_CURRENT:
+				case RUN_2_27_E.R1_101_17:
 					newForm = REF_2_27_1_101_17();
 					break;
-				case RUN_2_27_E.E_1_3_1a:	// 201.7.9.2.9.101b) 4)
+				case RUN_2_27_E.R201_7_9_2_9_101b_4:	// 201.7.9.2.9.101b) 4)
 					newForm = REF_2_27_201_7_9_2_9_101b_4();
 					break;
-				case RUN_2_27_E.E_1_3_1b:	// 201.7.9.2.9.101b) 5)
+				case RUN_2_27_E.R201_7_9_2_9_101b_5:	// 201.7.9.2.9.101b) 5)
 					newForm = REF_2_27_201_7_9_2_9_101b_5();
 					break;
-				case RUN_2_27_E.E_1_3_1c:	// 201.7.9.2.9.101b) 6)
+				case RUN_2_27_E.R201_7_9_2_9_101b_6:	// 201.7.9.2.9.101b) 6)
 					newForm = REF_2_27_201_7_9_2_9_101b_6();
 					break;
 			}
@@ -159,15 +159,15 @@ namespace SingleChannelECG
 			// gives 400 µV, and 4 or more gives 800 µV.
 			if (ampl < 2)
 			{
-				display = DISPLAY.E_0200UV;
+				display = DISPLAY.D20MM;
 			}
 			else if (ampl < 4)
 			{
-				display = DISPLAY.E_0400UV;
+				display = DISPLAY.D10MM;
 			}
 			else
 			{
-				display = DISPLAY.E_0800UV;
+				display = DISPLAY.D4MM;
 			}
 			// The final argument is false for the analog variant and true for the digital variant
 			// (RUN_2_47_4_101_D).
@@ -205,15 +205,15 @@ namespace SingleChannelECG
 			DISPLAY display;
 			if (ampl < 2)
 			{
-				display = DISPLAY.E_0200UV;
+				display = DISPLAY.D20MM;
 			}
 			else if (ampl < 4)
 			{
-				display = DISPLAY.E_0400UV;
+				display = DISPLAY.D10MM;
 			}
 			else
 			{
-				display = DISPLAY.E_0800UV;
+				display = DISPLAY.D4MM;
 			}
 			RunDlg2_47_4_101 dlg = new RunDlg2_47_4_101(this, ampl, freq, iDCOffset, lead, display, true);
 			Point parentPos = this.formSECG.Location;
@@ -233,13 +233,13 @@ namespace SingleChannelECG
 			// DC Offset
 			OPT_2_47_4_102_E opt = uc2_47Procedure.Get4_102Opt();
 			int iDCOffset;
-			// The option maps to an offset: DC_OFFSET_300 gives +300, DC_OFFSET_300_M gives −300,
+			// The option maps to an offset: DCOffset_300 gives +300, DCOffset_Neg300 gives −300,
 			// and any other option gives 0.
-			if (opt == OPT_2_47_4_102_E.DC_OFFSET_300)
+			if (opt == OPT_2_47_4_102_E.DCOffset_300)
             {
 				iDCOffset = 300;
 			}
-			else if (opt == OPT_2_47_4_102_E.DC_OFFSET_300_M)
+			else if (opt == OPT_2_47_4_102_E.DCOffset_Neg300)
 			{
 				iDCOffset = -300;
 			}
@@ -255,15 +255,15 @@ namespace SingleChannelECG
 
 			SetParameter((decimal)(5.0), (decimal)(10.0), 600);
 			// Impedance
-			bool bImped = (opt == OPT_2_47_4_102_E.STANDARD);
-			// The impedance setting is turned on only for the STANDARD option. Both offset options
+			bool bImped = (opt == OPT_2_47_4_102_E.Default);
+			// The impedance setting is turned on only for the Default option. Both offset options
 			// run without it.
 			InputImpedanceSetting(bImped);
 
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
 			// Run
-			RunDlg2_47_4_102 dlg = new RunDlg2_47_4_102(this, opt, iDCOffset, lead, bImped, DISPLAY.E_0800UV);
+			RunDlg2_47_4_102 dlg = new RunDlg2_47_4_102(this, opt, iDCOffset, lead, bImped, DISPLAY.D4MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -286,7 +286,7 @@ namespace SingleChannelECG
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
 			// Run
-			RunDlg2_47_4_104 dlg = new RunDlg2_47_4_104(this, lead, DISPLAY.E_0400UV);
+			RunDlg2_47_4_104 dlg = new RunDlg2_47_4_104(this, lead, DISPLAY.D10MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -307,7 +307,7 @@ namespace SingleChannelECG
 			SetParameter((decimal)(2.0), (decimal)(5.0), 300);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-			RunDlg2_47_4_104_Gain_stability dlg = new RunDlg2_47_4_104_Gain_stability(this, lead, DISPLAY.E_0400UV);
+			RunDlg2_47_4_104_Gain_stability dlg = new RunDlg2_47_4_104_Gain_stability(this, lead, DISPLAY.D10MM);
 			Point parentPos = this.formSECG.Location;
 			// This dialog sits at Y = 25, unlike the Y = 35 used by the other run dialogs.
 			parentPos.Y = 25;
@@ -330,7 +330,7 @@ namespace SingleChannelECG
 			SetParameter((decimal)(4.0), (decimal)(10.0), 600);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-			RunDlg2_47_4_107 dlg = new RunDlg2_47_4_107(this, lead, DISPLAY.E_0800UV);
+			RunDlg2_47_4_107 dlg = new RunDlg2_47_4_107(this, lead, DISPLAY.D4MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -352,7 +352,7 @@ namespace SingleChannelECG
 			SetParameter((decimal)(3.0), (decimal)(0.05), 3);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.RECTANGLE_PULSE);
 
-			RunDlg2_47_4_108A dlg = new RunDlg2_47_4_108A(this, lead, DISPLAY.E_0400UV);
+			RunDlg2_47_4_108A dlg = new RunDlg2_47_4_108A(this, lead, DISPLAY.D10MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -377,7 +377,7 @@ namespace SingleChannelECG
 			SetParameter((decimal)(2.0), 1, (int)(freq * 60));
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-			RunDlg2_47_4_108B dlg = new RunDlg2_47_4_108B(this, freq, lead, DISPLAY.E_0400UV);
+			RunDlg2_47_4_108B dlg = new RunDlg2_47_4_108B(this, freq, lead, DISPLAY.D10MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -403,7 +403,7 @@ namespace SingleChannelECG
 			PulseWidth(iPulse);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE_PULSE);
 
-			RunDlg2_47_4_108C dlg = new RunDlg2_47_4_108C(this, iPulse, lead, DISPLAY.E_0200UV);
+			RunDlg2_47_4_108C dlg = new RunDlg2_47_4_108C(this, iPulse, lead, DISPLAY.D20MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -431,7 +431,7 @@ namespace SingleChannelECG
 				0, 100, true, false, false, false);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-			RunDlg2_47_4_109A dlg = new RunDlg2_47_4_109A(this, lead, DISPLAY.E_0400UV);
+			RunDlg2_47_4_109A dlg = new RunDlg2_47_4_109A(this, lead, DISPLAY.D10MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -448,7 +448,7 @@ namespace SingleChannelECG
 			ResetToDefaultValues();
 
 			// This test is fixed to Lead I, so the run dialog takes no lead argument.
-			SECGOOutputLeadSelect(LEAD_E.LEAD_I);
+			SECGOOutputLeadSelect(LEAD_E.RA);
 
 			SetParameter(2, 10, 600);
 			// The second pacing value and the first amplitude come from the user control instead
@@ -461,7 +461,7 @@ namespace SingleChannelECG
 				0, 100, true, false, false, false);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-			RunDlg2_47_4_109B dlg = new RunDlg2_47_4_109B(this, iPasingAmp, dPulse, DISPLAY.E_0400UV);
+			RunDlg2_47_4_109B dlg = new RunDlg2_47_4_109B(this, iPasingAmp, dPulse, DISPLAY.D10MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -489,7 +489,7 @@ namespace SingleChannelECG
 				0, 60, true, false, false, true);
 			SECGMainOutputEnable(MAIN_OUTPUT_SELECT.RECTANGLE_PULSE);
 
-			RunDlg2_47_4_112 dlg = new RunDlg2_47_4_112(this, lead, DISPLAY.E_0200UV);
+			RunDlg2_47_4_112 dlg = new RunDlg2_47_4_112(this, lead, DISPLAY.D20MM);
 			Point parentPos = this.formSECG.Location;
 			parentPos.Y = 35;
 			dlg.StartPosition = FormStartPosition.Manual;
@@ -503,11 +503,11 @@ namespace SingleChannelECG
 
 		private void RUN_2_47(RUN_2_47_E rule)
 		{
-			// E_101 and E_101_D are the only 2-47 rules that run without a licence. Every other
+			// R4_4_101 and R4_4_101_D are the only 2-47 rules that run without a licence. Every other
 			// rule requires the GB or non-GB feature.
 			if (!AssistantLicence.CheckoutLicence(isGBAssistant ? AssistantFeature_E.FEATURE_GB201_247:AssistantFeature_E.FEATURE_201_247) &&
-				rule != RUN_2_47_E.E_101 &&
-				rule != RUN_2_47_E.E_101_D)
+				rule != RUN_2_47_E.R4_4_101 &&
+				rule != RUN_2_47_E.R4_4_101_D)
 			{
 				AssistantActiveDlg activeDlg = new AssistantActiveDlg(false);
 				// Cancel closes the procedure form. In every case the simulator is left untouched
@@ -532,40 +532,40 @@ namespace SingleChannelECG
 			SECGResetDefault();
 			switch (rule)
 			{
-				case RUN_2_47_E.E_101:
+				case RUN_2_47_E.R4_4_101:
 					RUN_2_47_4_101();
 					break;
-				case RUN_2_47_E.E_101_D:
+				case RUN_2_47_E.R4_4_101_D:
 					RUN_2_47_4_101_D();
 					break;
-				case RUN_2_47_E.E_102:
+				case RUN_2_47_E.R4_4_102:
 					RUN_2_47_4_102();
 					break;
-				case RUN_2_47_E.E_104:
+				case RUN_2_47_E.R4_4_104:
 					RUN_2_47_4_104();
 					break;
-				case RUN_2_47_E.E_104_Gain_Stability:
+				case RUN_2_47_E.R4_4_104_Gain_stability:
 					RUN_2_47_4_104_Gain_stability();
 					break;
-				case RUN_2_47_E.E_107:
+				case RUN_2_47_E.R4_4_107:
 					RUN_2_47_4_107();
 					break;
-				case RUN_2_47_E.E_108A:
+				case RUN_2_47_E.R4_4_108A:
 					RUN_2_47_4_108A();
 					break;
-				case RUN_2_47_E.E_108B:
+				case RUN_2_47_E.R4_4_108B:
 					RUN_2_47_4_108B();
 					break;
-				case RUN_2_47_E.E_108C:
+				case RUN_2_47_E.R4_4_108C:
 					RUN_2_47_4_108C();
 					break;
-				case RUN_2_47_E.E_109A:
+				case RUN_2_47_E.R4_4_109A:
 					RUN_2_47_4_109A();
 					break;
-				case RUN_2_47_E.E_109B:
+				case RUN_2_47_E.R4_4_109B:
 					RUN_2_47_4_109B();
 					break;
-				case RUN_2_47_E.E_112:
+				case RUN_2_47_E.R4_4_112:
 					RUN_2_47_4_112();
 					break;
 				default:

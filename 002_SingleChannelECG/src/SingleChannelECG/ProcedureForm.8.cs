@@ -374,11 +374,11 @@ namespace SingleChannelECG
             // Opens the IEC 60601-2-47 procedure window for one rule. At most one procedure window
             // is kept, tracked by m_TestSeqForm together with m_eTestSeqIEC and
             // m_eTestSeqRule2_47. CheckoutLicence is the left operand of &&, so it runs for every
-            // rule. Only when it fails do the exemptions matter: _2_47_4_101 and _2_47_4_101D open
+            // rule. Only when it fails do the exemptions matter: R4_4_101 and R4_4_101_D open
             // without a licence. isGBAssistant decides which licence feature is checked.
-            if(   !AssistantLicence.CheckoutLicence(true == isGBAssistant ? AssistantFeature_E.IEC_2_47GB : AssistantFeature_E.IEC_2_47) 
-               && RUN_2_47_E._2_47_4_101  != rule
-               && RUN_2_47_E._2_47_4_101D != rule)
+            if(   !AssistantLicence.CheckoutLicence(true == isGBAssistant ? AssistantFeature_E.FEATURE_GB201_247 : AssistantFeature_E.FEATURE_201_247) 
+               && RUN_2_47_E.R4_4_101  != rule
+               && RUN_2_47_E.R4_4_101_D != rule)
             {// trial version
                 // Without a licence, nothing is shown for this rule whatever the dialog returns.
                 // Cancel closes this whole assistant window, which raises FormClosed and so
@@ -416,40 +416,40 @@ namespace SingleChannelECG
             ShowSetting subForm = null;
             switch (rule)
             {
-            case RUN_2_47_E._2_47_4_101:                    // 201.12.4.4.101
+            case RUN_2_47_E.R4_4_101:                    // 201.12.4.4.101
                 subForm = REF_2_47_4_101();
                 break;
-            case RUN_2_47_E._2_47_4_101D:                   // 201.12.4.4.101
+            case RUN_2_47_E.R4_4_101_D:                   // 201.12.4.4.101
                 subForm = REF_2_47_4_101D();
                 break;
-            case RUN_2_47_E._2_47_4_102:                    // 201.12.4.4.102
+            case RUN_2_47_E.R4_4_102:                    // 201.12.4.4.102
                 subForm = REF_2_47_4_102();
                 break;
-            case RUN_2_47_E._2_47_4_104:                    // 201.12.4.4.104
+            case RUN_2_47_E.R4_4_104:                    // 201.12.4.4.104
                 subForm = REF_2_47_4_104();
                 break;
-            case RUN_2_47_E._2_47_4_104_Gain_stability:     // 201.12.4.4.105 Gain stability
+            case RUN_2_47_E.R4_4_104_Gain_stability:     // 201.12.4.4.105 Gain stability
                 subForm = REF_2_47_4_104_Gain_stability();
                 break;
-            case RUN_2_47_E._2_47_4_107:                    // 201.12.4.4.107
+            case RUN_2_47_E.R4_4_107:                    // 201.12.4.4.107
                 subForm = REF_2_47_4_107();
                 break;
-            case RUN_2_47_E._2_47_4_108A:                   // 201.12.4.4.108 - Test (a)
+            case RUN_2_47_E.R4_4_108A:                   // 201.12.4.4.108 - Test (a)
                 subForm = REF_2_47_4_108A();
                 break;
-            case RUN_2_47_E._2_47_4_108B:                   // 201.12.4.4.108 - Test (b)
+            case RUN_2_47_E.R4_4_108B:                   // 201.12.4.4.108 - Test (b)
                 subForm = REF_2_47_4_108B();
                 break;
-            case RUN_2_47_E._2_47_4_108C:                   // 201.12.4.4.108 - Test (c)
+            case RUN_2_47_E.R4_4_108C:                   // 201.12.4.4.108 - Test (c)
                 subForm = REF_2_47_4_108C();
                 break;
-            case RUN_2_47_E._2_47_4_109A:                   // 201.12.4.4.109 - Pacemaker pulses
+            case RUN_2_47_E.R4_4_109A:                   // 201.12.4.4.109 - Pacemaker pulses
                 subForm = REF_2_47_4_109A();
                 break;
-            case RUN_2_47_E._2_47_4_109B:                   // 201.12.4.4.109 - Pacemaker pulses
+            case RUN_2_47_E.R4_4_109B:                   // 201.12.4.4.109 - Pacemaker pulses
                 subForm = REF_2_47_4_109B();
                 break;
-            case RUN_2_47_E._2_47_4_112:                    // 201.12.4.4.112
+            case RUN_2_47_E.R4_4_112:                    // 201.12.4.4.112
                 subForm = REF_2_47_4_112();
                 break;
             default:

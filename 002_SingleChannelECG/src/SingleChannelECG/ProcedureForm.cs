@@ -292,16 +292,15 @@ namespace SingleChannelECG
                     SECGOOutputLeadSelect(false, false, false,
                                           false, false, false, false, false, false, true);
                     break;
-                case LEAD_E.OFF:
+                case LEAD_E.None:
                     SECGOOutputLeadSelect(false, false, false,
                                           false, false, false, false, false, false, false);
                     break;
-                case LEAD_E.ALL:
-                    // ALL checks every lead except RL.
+                case LEAD_E.All:
+                    // All checks every lead except RL.
                     SECGOOutputLeadSelect(true, true, true, true, true, true, true, true, true, false);
                     break;
-                // Lead values with no single-lead mapping, such as I, II and III, leave the lead
-                // selection unchanged.
+                // Any other value leaves the lead selection unchanged.
                 default:
                     break;
             }
@@ -379,15 +378,15 @@ namespace SingleChannelECG
         {
             switch (enumDisplaySetting)
             {
-                case DISPLAY.TWENTY_TO_ONE:
+                case DISPLAY.D20MM:
                     formSECG.Graph20.Checked = true;
                     formSECG.UpdateGraphScale(formSECG, null);
                     break;
-                case DISPLAY.TEN_TO_ONE:
+                case DISPLAY.D10MM:
                     formSECG.Graph10.Checked = true;
                     formSECG.UpdateGraphScale(formSECG, null);
                     break;
-                case DISPLAY.FOUR_TO_ONE:
+                case DISPLAY.D4MM:
                     formSECG.Graph4.Checked = true;
                     formSECG.UpdateGraphScale(formSECG, null);
                     break;
@@ -410,7 +409,7 @@ namespace SingleChannelECG
             // Rule 4.101 stays runnable without a licence. For every other rule, a failed checkout
             // shows the activation dialog, and Cancel closes this whole assistant window.
             if (false == AssistantLicence.CheckoutLicence(isGBAssistant ? AssistantFeature_E.AssistantGB : AssistantFeature_E.Assistant225))
-                if (rule != RUN_2_25_E.RUN_2_25_4_101)
+                if (rule != RUN_2_25_E.R4_101)
                 {
                     AssistantActiveDlg dlg = new AssistantActiveDlg(false);
                     if (DialogResult.Cancel == dlg.ShowDialog())
@@ -430,55 +429,55 @@ namespace SingleChannelECG
 
             switch (rule)
             {
-                case RUN_2_25_E.RUN_2_25_4_101:
+                case RUN_2_25_E.R4_101:
                     RUN_2_25_4_101();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_102_3_2:
+                case RUN_2_25_E.R4_102_3_2:
                     RUN_2_25_4_102_3_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_102_4:
+                case RUN_2_25_E.R4_102_4:
                     RUN_2_25_4_102_4();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_103:
+                case RUN_2_25_E.R4_103:
                     RUN_2_25_4_103();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_105_2:
+                case RUN_2_25_E.R4_105_2:
                     RUN_2_25_4_105_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_106_2:
+                case RUN_2_25_E.R4_106_2:
                     RUN_2_25_4_106_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1A:
+                case RUN_2_25_E.R4_107_1_1_1A:
                     RUN_2_25_4_107_1_1_1A();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1B:
+                case RUN_2_25_E.R4_107_1_1_1B:
                     RUN_2_25_4_107_1_1_1B();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1C:
+                case RUN_2_25_E.R4_107_1_1_1C:
                     RUN_2_25_4_107_1_1_1C();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1D:
+                case RUN_2_25_E.R4_107_1_1_1D:
                     RUN_2_25_4_107_1_1_1D();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1E:
+                case RUN_2_25_E.R4_107_1_1_1E:
                     RUN_2_25_4_107_1_1_1E();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_2:
+                case RUN_2_25_E.R4_107_1_1_2:
                     RUN_2_25_4_107_1_1_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_2:
+                case RUN_2_25_E.R4_107_2:
                     RUN_2_25_4_107_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_108_3_2:
+                case RUN_2_25_E.R4_108_3_2:
                     RUN_2_25_4_108_3_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_108_3_2_b:
+                case RUN_2_25_E.R4_108_3_2_b:
                     RUN_2_25_4_108_3_2_b();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_109A:
+                case RUN_2_25_E.R4_109A:
                     RUN_2_25_4_109A();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_109B:
+                case RUN_2_25_E.R4_109B:
                     RUN_2_25_4_109B();
                     break;
                 default:
@@ -493,7 +492,7 @@ namespace SingleChannelECG
             // This uses the same licence gate as RUN_2_25, so a reference sheet for a locked rule
             // never opens.
             if (false == AssistantLicence.CheckoutLicence(isGBAssistant ? AssistantFeature_E.AssistantGB : AssistantFeature_E.Assistant225))
-                if (rule != RUN_2_25_E.RUN_2_25_4_101)
+                if (rule != RUN_2_25_E.R4_101)
                 {
                     AssistantActiveDlg dlg = new AssistantActiveDlg(false);
                     if (DialogResult.Cancel == dlg.ShowDialog())
@@ -521,55 +520,55 @@ namespace SingleChannelECG
 
             switch (rule)
             {
-                case RUN_2_25_E.RUN_2_25_4_101:
+                case RUN_2_25_E.R4_101:
                     showSetting = REF_2_25_4_101();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_102_3_2:
+                case RUN_2_25_E.R4_102_3_2:
                     showSetting = REF_2_25_4_102_3_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_102_4:
+                case RUN_2_25_E.R4_102_4:
                     showSetting = REF_2_25_4_102_4();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_103:
+                case RUN_2_25_E.R4_103:
                     showSetting = REF_2_25_4_103();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_105_2:
+                case RUN_2_25_E.R4_105_2:
                     showSetting = REF_2_25_4_105_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_106_2:
+                case RUN_2_25_E.R4_106_2:
                     showSetting = REF_2_25_4_106_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1A:
+                case RUN_2_25_E.R4_107_1_1_1A:
                     showSetting = REF_2_25_4_107_1_1_1A();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1B:
+                case RUN_2_25_E.R4_107_1_1_1B:
                     showSetting = REF_2_25_4_107_1_1_1B();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1C:
+                case RUN_2_25_E.R4_107_1_1_1C:
                     showSetting = REF_2_25_4_107_1_1_1C();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1D:
+                case RUN_2_25_E.R4_107_1_1_1D:
                     showSetting = REF_2_25_4_107_1_1_1D();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_1E:
+                case RUN_2_25_E.R4_107_1_1_1E:
                     showSetting = REF_2_25_4_107_1_1_1E();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_1_1_2:
+                case RUN_2_25_E.R4_107_1_1_2:
                     showSetting = REF_2_25_4_107_1_1_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_107_2:
+                case RUN_2_25_E.R4_107_2:
                     showSetting = REF_2_25_4_107_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_108_3_2:
+                case RUN_2_25_E.R4_108_3_2:
                     showSetting = REF_2_25_4_108_3_2();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_108_3_2_b:
+                case RUN_2_25_E.R4_108_3_2_b:
                     showSetting = REF_2_25_4_108_3_2_b();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_109A:
+                case RUN_2_25_E.R4_109A:
                     showSetting = REF_2_25_4_109A();
                     break;
-                case RUN_2_25_E.RUN_2_25_4_109B:
+                case RUN_2_25_E.R4_109B:
                     showSetting = REF_2_25_4_109B();
                     break;
                 default:
@@ -590,8 +589,8 @@ namespace SingleChannelECG
         {
             // The 2-27 gate exempts 1.101.1 and its TEST variant. The GB assistant checks out its
             // own 227 feature instead of the IEC one.
-            if (false == AssistantLicence.CheckoutLicence(isGBAssistant ? AssistantFeature_E.AssistantGB227 : AssistantFeature_E.Assistant227))
-                if (rule != RUN_2_27_E.RUN_2_27_1_101_1 && rule != RUN_2_27_E.RUN_2_27_1_101_1_TEST)
+            if (false == AssistantLicence.CheckoutLicence(isGBAssistant ? AssistantFeature_E.FEATURE_GB201_2_27 : AssistantFeature_E.FEATURE_201_2_27))
+                if (rule != RUN_2_27_E.R1_101_1 && rule != RUN_2_27_E.R1_101_1_TEST)
                 {
                     AssistantActiveDlg dlg = new AssistantActiveDlg(false);
                     if (DialogResult.Cancel == dlg.ShowDialog())
@@ -607,97 +606,97 @@ namespace SingleChannelECG
 
             switch (rule)
             {
-                case RUN_2_27_E.RUN_201_7_9_2_9_101b_4:
+                case RUN_2_27_E.R201_7_9_2_9_101b_4:
                     RUN2_27_201_7_9_2_9_101b_4();
                     break;
-                case RUN_2_27_E.RUN_201_7_9_2_9_101b_5:
+                case RUN_2_27_E.R201_7_9_2_9_101b_5:
                     RUN2_27_201_7_9_2_9_101b_5();
                     break;
-                case RUN_2_27_E.RUN_201_7_9_2_9_101b_6:
+                case RUN_2_27_E.R201_7_9_2_9_101b_6:
                     RUN2_27_201_7_9_2_9_101b_6();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_1:
+                case RUN_2_27_E.R1_101_1:
                     RUN_2_27_1_101_1();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_1_TEST:
+                case RUN_2_27_E.R1_101_1_TEST:
                     RUN_2_27_1_101_1_TEST();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_2:
+                case RUN_2_27_E.R1_101_2:
                     RUN_2_27_1_101_2();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_2_TEST:
+                case RUN_2_27_E.R1_101_2_TEST:
                     RUN_2_27_1_101_2_TEST();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_3:
+                case RUN_2_27_E.R1_101_3:
                     RUN_2_27_1_101_3();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_3_TEST:
+                case RUN_2_27_E.R1_101_3_TEST:
                     RUN_2_27_1_101_3_TEST();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_5:
+                case RUN_2_27_E.R1_101_5:
                     RUN_2_27_1_101_5();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_6A:
+                case RUN_2_27_E.R1_101_6A:
                     RUN_2_27_1_101_6A();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_6B:
+                case RUN_2_27_E.R1_101_6B:
                     RUN_2_27_1_101_6B();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_7:
+                case RUN_2_27_E.R1_101_7:
                     RUN_2_27_1_101_7();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_8A1:
+                case RUN_2_27_E.R1_101_8A1:
                     RUN_2_27_1_101_8A1();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_8A2:
+                case RUN_2_27_E.R1_101_8A2:
                     RUN_2_27_1_101_8A2();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_8B:
+                case RUN_2_27_E.R1_101_8B:
                     RUN_2_27_1_101_8B();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_9:
+                case RUN_2_27_E.R1_101_9:
                     RUN_2_27_1_101_9();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_11:
+                case RUN_2_27_E.R1_101_11:
                     RUN_2_27_1_101_11();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_12:
+                case RUN_2_27_E.R1_101_12:
                     RUN_2_27_1_101_12();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_13:
+                case RUN_2_27_E.R1_101_13:
                     RUN_2_27_1_101_13();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_13_auto:
+                case RUN_2_27_E.R1_101_13A:
                     RUN_2_27_1_101_13_auto();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_14:
+                case RUN_2_27_E.R1_101_14:
                     RUN_2_27_1_101_14();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_15L:
+                case RUN_2_27_E.R1_101_15L:
                     RUN_2_27_1_101_15L();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_15U:
+                case RUN_2_27_E.R1_101_15U:
                     RUN_2_27_1_101_15U();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_15A:
+                case RUN_2_27_E.R1_101_15A:
                     RUN_2_27_1_101_15A();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_15N:
+                case RUN_2_27_E.R1_101_15N:
                     RUN_2_27_1_101_15N();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_15S:
+                case RUN_2_27_E.R1_101_15S:
                     RUN_2_27_1_101_15S();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_16:
+                case RUN_2_27_E.R1_101_16:
                     RUN_2_27_1_101_16();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_16_TEST:
+                case RUN_2_27_E.R1_101_16_TEST:
                     RUN_2_27_1_101_16_TEST();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_16_AR:
+                case RUN_2_27_E.R1_101_16_AR:
                     RUN_2_27_1_101_16_AR();
                     break;
-                case RUN_2_27_E.RUN_2_27_1_101_17:
+                case RUN_2_27_E.R1_101_17:
                     RUN_2_27_1_101_17();
                     break;
                 default:
@@ -742,7 +741,7 @@ namespace SingleChannelECG
             int start_point = uc2_25Procedure.Get4_101_Start_Point_Input();
             int end_point = uc2_25Procedure.Get4_101_End_Point_Input();
 
-            RunDlg2_25_4_101 run = new RunDlg2_25_4_101(this, dc_offset, DISPLAY.TWENTY_TO_ONE, step_mV, duration_sec, start_point, end_point);
+            RunDlg2_25_4_101 run = new RunDlg2_25_4_101(this, dc_offset, DISPLAY.D20MM, step_mV, duration_sec, start_point, end_point);
             // The run dialog opens at the simulator's horizontal position, fixed at Y = 35.
             Point loc = this.formSECG.Location;
             loc.Y = 35;
@@ -769,23 +768,23 @@ namespace SingleChannelECG
             SECGOOutputLeadSelect(lead);
 
             int cal = uc2_25Procedure.Get4_102_3_2Cal();
-            DISPLAY display = DISPLAY.TWENTY_TO_ONE;
+            DISPLAY display = DISPLAY.D20MM;
             // Only 10000, 20000 and 50000 select a calibration waveform. Any other value keeps the
             // current waveform at 20:1.
             if (10000 == cal)
             {
                 SpecialWaveformSetting("CAL10000 (2mVpp)");
-                display = DISPLAY.TWENTY_TO_ONE;
+                display = DISPLAY.D20MM;
             }
             else if (20000 == cal)
             {
                 SpecialWaveformSetting("CAL20000 (4mVpp)");
-                display = DISPLAY.TEN_TO_ONE;
+                display = DISPLAY.D10MM;
             }
             else if (50000 == cal)
             {
                 SpecialWaveformSetting("CAL50000 (10mVpp)");
-                display = DISPLAY.FOUR_TO_ONE;
+                display = DISPLAY.D4MM;
             }
 
             RunDlg2_25_4_102_3_2 run = new RunDlg2_25_4_102_3_2(this, cal, lead, display);
@@ -841,7 +840,7 @@ namespace SingleChannelECG
 
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
-            RunDlg2_25_4_103 run = new RunDlg2_25_4_103(this, freq, dc_offset, lead, impendance, DISPLAY.FOUR_TO_ONE);
+            RunDlg2_25_4_103 run = new RunDlg2_25_4_103(this, freq, dc_offset, lead, impendance, DISPLAY.D4MM);
             Point loc = this.formSECG.Location;
             loc.Y = 35;
             run.StartPosition = FormStartPosition.Manual;
@@ -868,7 +867,7 @@ namespace SingleChannelECG
             else
                 BaselineSetting(true, false, 0.1M, false, true, false, false);
 
-            RunDlg2_25_4_105_2 run = new RunDlg2_25_4_105_2(this, baselinefreq, DISPLAY.TEN_TO_ONE);
+            RunDlg2_25_4_105_2 run = new RunDlg2_25_4_105_2(this, baselinefreq, DISPLAY.D10MM);
             Point loc = this.formSECG.Location;
             loc.Y = 35;
             run.StartPosition = FormStartPosition.Manual;
@@ -884,17 +883,17 @@ namespace SingleChannelECG
             ResetToDefaultValues();
 
             LEAD_E lead = uc2_25Procedure.Get4_106_2Lead();
-            // Limb leads I, II and III are made by checking V1 together with RA, LA or LL. Other
-            // leads use the single-lead selection.
+            // RA, LA and LL (leads I, II and III) are each output together with V1. Other leads
+            // use the single-lead selection.
             switch (lead)
             {
-                case LEAD_E.I:
+                case LEAD_E.RA:
                     SECGOOutputLeadSelect(true, false, false, true, false, false, false, false, false, false);
                     break;
-                case LEAD_E.II:
+                case LEAD_E.LA:
                     SECGOOutputLeadSelect(false, true, false, true, false, false, false, false, false, false);
                     break;
-                case LEAD_E.III:
+                case LEAD_E.LL:
                     SECGOOutputLeadSelect(false, false, true, true, false, false, false, false, false, false);
                     break;
                 default:
@@ -905,7 +904,7 @@ namespace SingleChannelECG
             SetParameter(2.5M, 30, 1800);
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE);
 
-            RunDlg2_25_4_106_2 run = new RunDlg2_25_4_106_2(this, lead, DISPLAY.TEN_TO_ONE);
+            RunDlg2_25_4_106_2 run = new RunDlg2_25_4_106_2(this, lead, DISPLAY.D10MM);
             Point loc = formSECG.Location;
             loc.Y = 35;
             run.StartPosition = FormStartPosition.Manual;
@@ -938,7 +937,7 @@ namespace SingleChannelECG
                 SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
             RunDlg2_25_4_107_1_1_1A run = new RunDlg2_25_4_107_1_1_1A(this, lead, freqscan, 1,
-                0.67, 40, quavito ? 'M' : 'A', DISPLAY.TEN_TO_ONE);
+                0.67, 40, quavito ? 'M' : 'A', DISPLAY.D10MM);
             Point loc = this.formSECG.Location;
             loc.Y = 35;
             run.StartPosition = FormStartPosition.Manual;
@@ -967,7 +966,7 @@ namespace SingleChannelECG
                 SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
 
             RunDlg2_25_4_107_1_1_1A run = new RunDlg2_25_4_107_1_1_1A(this, lead, freqscan,
-               0.5, 40, 100, 'B', DISPLAY.TEN_TO_ONE);
+               0.5, 40, 100, 'B', DISPLAY.D10MM);
             Point loc = this.formSECG.Location;
             loc.Y = 35;
             run.StartPosition = FormStartPosition.Manual;

@@ -83,18 +83,18 @@ namespace SingleChannelECG
             load_language();
             
             // Setting Checked raises CheckedChanged, so the parent's display scale is applied here
-            // as well. DISPLAY.MM5 pairs with the button labelled 5mm/mV.
+            // as well. DISPLAY.D4MM pairs with the button labelled 5mm/mV.
             switch (p_eDisplay)
             {
-                case DISPLAY.MM20:
+                case DISPLAY.D20MM:
                     rbtnDisplay20.Checked = true;
                     break;
 
-                case DISPLAY.MM10:
+                case DISPLAY.D10MM:
                     rbtnDisplay10.Checked = true;
                     break;
 
-                case DISPLAY.MM5:
+                case DISPLAY.D4MM:
                     rbtnDisplay4.Checked = true;
                     break;
                 default:
@@ -448,11 +448,11 @@ namespace SingleChannelECG
         private void rbtnDisplay_Change(object sender, System.EventArgs e)
         {
             if (rbtnDisplay20.Checked)
-                m_Parent.DisplayResChange(DISPLAY.MM20);
+                m_Parent.DisplayResChange(DISPLAY.D20MM);
             else if (rbtnDisplay10.Checked)
-                m_Parent.DisplayResChange(DISPLAY.MM10);
+                m_Parent.DisplayResChange(DISPLAY.D10MM);
             else if (rbtnDisplay4.Checked)
-                m_Parent.DisplayResChange(DISPLAY.MM5);
+                m_Parent.DisplayResChange(DISPLAY.D4MM);
         }
 
         private void timer_this_procedure_runtimer_Tick(object sender, System.EventArgs e)

@@ -154,15 +154,15 @@ namespace SingleChannelECG
             // DISPLAY value changes nothing and skips the graph update.
             switch (enumDisplaySetting)
             {
-                case DISPLAY.DISPLAY50MMPERSEC:
+                case DISPLAY.D4MM:
                     formSECG.Graph4.Checked = true;
                     formSECG.UpdateGraphScale(formSECG, null);
                     break;
-                case DISPLAY.DISPLAY10MMPERSEC:
+                case DISPLAY.D10MM:
                     formSECG.Graph10.Checked = true;
                     formSECG.UpdateGraphScale(formSECG, null);
                     break;
-                case DISPLAY.DISPLAY25MMPERSEC:
+                case DISPLAY.D20MM:
                     formSECG.Graph20.Checked = true;
                     formSECG.UpdateGraphScale(formSECG, null);
                     break;
@@ -199,16 +199,16 @@ namespace SingleChannelECG
             bool bV6,
             bool bRL)
         {
-            formSECG.checkOutputLead[0].Checked = bRA; //LEAD_E.OUTPUT_RA
-            formSECG.checkOutputLead[1].Checked = bLA; //LEAD_E.OUTPUT_LA
-            formSECG.checkOutputLead[2].Checked = bLL; //LEAD_E.OUTPUT_LL
-            formSECG.checkOutputLead[3].Checked = bV1; //LEAD_E.OUTPUT_V1
-            formSECG.checkOutputLead[4].Checked = bV2; //LEAD_E.OUTPUT_V2
-            formSECG.checkOutputLead[5].Checked = bV3; //LEAD_E.OUTPUT_V3
-            formSECG.checkOutputLead[6].Checked = bV4; //LEAD_E.OUTPUT_V4
-            formSECG.checkOutputLead[7].Checked = bV5; //LEAD_E.OUTPUT_V5
-            formSECG.checkOutputLead[8].Checked = bV6; //LEAD_E.OUTPUT_V6
-            formSECG.checkOutputLead[9].Checked = bRL; //LEAD_E.OUTPUT_RL
+            formSECG.checkOutputLead[0].Checked = bRA; //LEAD_E.RA
+            formSECG.checkOutputLead[1].Checked = bLA; //LEAD_E.LA
+            formSECG.checkOutputLead[2].Checked = bLL; //LEAD_E.LL
+            formSECG.checkOutputLead[3].Checked = bV1; //LEAD_E.V1
+            formSECG.checkOutputLead[4].Checked = bV2; //LEAD_E.V2
+            formSECG.checkOutputLead[5].Checked = bV3; //LEAD_E.V3
+            formSECG.checkOutputLead[6].Checked = bV4; //LEAD_E.V4
+            formSECG.checkOutputLead[7].Checked = bV5; //LEAD_E.V5
+            formSECG.checkOutputLead[8].Checked = bV6; //LEAD_E.V6
+            formSECG.checkOutputLead[9].Checked = bRL; //LEAD_E.RL
         }
         /// <summary>
         /// Every call writes all ten lead checkboxes, so the result is exactly one lead, all leads
@@ -218,41 +218,41 @@ namespace SingleChannelECG
         {
             switch (v)
             {
-                case LEAD_E.OUTPUT_RA:
+                case LEAD_E.RA:
                     SECGOOutputLeadSelect(true, false, false, false, false, false, false, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_LA:
+                case LEAD_E.LA:
                     SECGOOutputLeadSelect(false, true, false, false, false, false, false, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_LL:
+                case LEAD_E.LL:
                     SECGOOutputLeadSelect(false, false, true, false, false, false, false, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_V1:
+                case LEAD_E.V1:
                     SECGOOutputLeadSelect(false, false, false, true, false, false, false, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_V2:
+                case LEAD_E.V2:
                     SECGOOutputLeadSelect(false, false, false, false, true, false, false, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_V3:
+                case LEAD_E.V3:
                     SECGOOutputLeadSelect(false, false, false, false, false, true, false, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_V4:
+                case LEAD_E.V4:
                     SECGOOutputLeadSelect(false, false, false, false, false, false, true, false, false, false);
                     break;
-                case LEAD_E.OUTPUT_V5:
+                case LEAD_E.V5:
                     SECGOOutputLeadSelect(false, false, false, false, false, false, false, true, false, false);
                     break;
-                case LEAD_E.OUTPUT_V6:
+                case LEAD_E.V6:
                     SECGOOutputLeadSelect(false, false, false, false, false, false, false, false, true, false);
                     break;
-                case LEAD_E.OUTPUT_RL:
+                case LEAD_E.RL:
                     SECGOOutputLeadSelect(false, false, false, false, false, false, false, false, false, true);
                     break;
-                case LEAD_E.OUTPUT_NONE:
+                case LEAD_E.None:
                     SECGOOutputLeadSelect(false, false, false, false, false, false, false, false, false, false);
                     break;
-                // OUTPUT_ALL turns on every lead except RL.
-                case LEAD_E.OUTPUT_ALL:
+                // All turns on every lead except RL.
+                case LEAD_E.All:
                     SECGOOutputLeadSelect(true, true, true, true, true, true, true, true, true, false);
                     break;
                 // Any other LEAD_E value leaves the lead checkboxes as they are.
@@ -673,37 +673,37 @@ namespace SingleChannelECG
                 switch (HttpServer.LEAD_E_Type)
                 {
                     case "RA":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_RA);
+                        SECGOOutputLeadSelect(LEAD_E.RA);
                         break;
                     case "LA":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_LA);
+                        SECGOOutputLeadSelect(LEAD_E.LA);
                         break;
                     case "LL":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_LL);
+                        SECGOOutputLeadSelect(LEAD_E.LL);
                         break;
                     case "V1":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_V1);
+                        SECGOOutputLeadSelect(LEAD_E.V1);
                         break;
                     case "V2":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_V2);
+                        SECGOOutputLeadSelect(LEAD_E.V2);
                         break;
                     case "V3":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_V3);
+                        SECGOOutputLeadSelect(LEAD_E.V3);
                         break;
                     case "V4":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_V4);
+                        SECGOOutputLeadSelect(LEAD_E.V4);
                         break;
                     case "V5":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_V5);
+                        SECGOOutputLeadSelect(LEAD_E.V5);
                         break;
                     case "V6":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_V6);
+                        SECGOOutputLeadSelect(LEAD_E.V6);
                         break;
                     case "RL":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_RL);
+                        SECGOOutputLeadSelect(LEAD_E.RL);
                         break;
                     default:
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_NONE);
+                        SECGOOutputLeadSelect(LEAD_E.None);
                         break;
                 }
             }
@@ -1052,7 +1052,7 @@ namespace SingleChannelECG
 
             if (DialogResult == false)
             {
-                RunForm = new ProcedureFormRun_eJet(this, DISPLAY.DISPLAY25MMPERSEC, T_wave);
+                RunForm = new ProcedureFormRun_eJet(this, DISPLAY.D20MM, T_wave);
                 RunForm.Show();
 
                 if (chk_show_RunResultForm.Checked == true)
@@ -1161,7 +1161,7 @@ namespace SingleChannelECG
                 switch (HttpServer.testing_master_aid)
                 {
                     case "1":
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_LA);
+                        SECGOOutputLeadSelect(LEAD_E.LA);
 
                         SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
                         T_wave = Convert.ToDecimal(HttpServer.T_wave);
@@ -1171,14 +1171,14 @@ namespace SingleChannelECG
                         break;
                     case "2": // 暴風測試-高頻
                         SECGMainOutputEnable(MAIN_OUTPUT_SELECT.OFF);
-                        SECGOOutputLeadSelect(LEAD_E.OUTPUT_LA);
+                        SECGOOutputLeadSelect(LEAD_E.LA);
                         SpecialWaveformSetting(specialwaveformStr);
                         break;
                     case "3": // 201.7.9.2.9 定心性測試
                         DialogResult = true;
 
                         set_to_initail_value();
-                        LEAD_E e1 = LEAD_E.OUTPUT_LA;
+                        LEAD_E e1 = LEAD_E.LA;
                         SECGOOutputLeadSelect(e1);
                         SetParameter(1, 1, 80);
                         SetParameterPacing(
@@ -1199,22 +1199,22 @@ namespace SingleChannelECG
                             // The bands are: below 0 gives 10, below 2 gives 25, below 4 gives 10,
                             // otherwise 50 mm/s.
                             double bpm = 3;
-                            DISPLAY NEW_DISPLAY = DISPLAY.DISPLAY25MMPERSEC;
+                            DISPLAY NEW_DISPLAY = DISPLAY.D20MM;
                             if (bpm < 0)
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY10MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D10MM;
                             }
                             else if (bpm < 2)
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY25MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D20MM;
                             }
                             else if (bpm < 4)
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY10MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D10MM;
                             }
                             else
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY50MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D4MM;
                             }
 
                             RunDlg201_7_9_2_9_101b_5 aForm = new RunDlg201_7_9_2_9_101b_5(this,
@@ -1239,7 +1239,7 @@ namespace SingleChannelECG
                         DialogResult = true;
 
                         set_to_initail_value();
-                        e1 = LEAD_E.OUTPUT_LA;
+                        e1 = LEAD_E.LA;
                         SECGOOutputLeadSelect(e1);
                         SetParameter(1, 1, 80);
                         SetParameterPacing(
@@ -1257,22 +1257,22 @@ namespace SingleChannelECG
                         {
                             // Fixed at 1, which falls in the 0..2 band and selects 25 mm/s.
                             double bpm = 1;
-                            DISPLAY NEW_DISPLAY = DISPLAY.DISPLAY25MMPERSEC;
+                            DISPLAY NEW_DISPLAY = DISPLAY.D20MM;
                             if (bpm < 0)
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY10MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D10MM;
                             }
                             else if (bpm < 2)
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY25MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D20MM;
                             }
                             else if (bpm < 4)
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY10MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D10MM;
                             }
                             else
                             {
-                                NEW_DISPLAY = DISPLAY.DISPLAY50MMPERSEC;
+                                NEW_DISPLAY = DISPLAY.D4MM;
                             }
 
                             RunDlg201_7_9_2_9_101b_6 aForm = new RunDlg201_7_9_2_9_101b_6(this,
@@ -1301,7 +1301,7 @@ namespace SingleChannelECG
 
 
                         RunDlgYY1079_4_2_8_1 aForm1 = new RunDlgYY1079_4_2_8_1(this,
-                            DISPLAY.DISPLAY50MMPERSEC);
+                            DISPLAY.D4MM);
 
                         System.Drawing.Point nNewPoint1 = formSECG.Location;
                         nNewPoint1.Y = 35;

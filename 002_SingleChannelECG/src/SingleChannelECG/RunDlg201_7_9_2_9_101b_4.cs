@@ -31,13 +31,13 @@ namespace SingleChannelECG
             // no button checked and sends nothing.
             switch (p_eDisplay)
             {
-                case DISPLAY.MODE20:
+                case DISPLAY.D20MM:
                     this.rbtnDisplay20.Checked = true;
                     break;
-                case DISPLAY.MODE10:
+                case DISPLAY.D10MM:
                     this.rbtnDisplay10.Checked = true;
                     break;
-                case DISPLAY.MODE4:
+                case DISPLAY.D4MM:
                     this.rbtnDisplay4.Checked = true;
                     break;
             }
@@ -121,11 +121,11 @@ namespace SingleChannelECG
         private void rbtnDisplay_Change(object sender, EventArgs e)
         {
             if (this.rbtnDisplay20.Checked)
-                this.m_Parent.DisplayResChange(DISPLAY.MODE20);
+                this.m_Parent.DisplayResChange(DISPLAY.D20MM);
             else if (this.rbtnDisplay10.Checked)
-                this.m_Parent.DisplayResChange(DISPLAY.MODE10);
+                this.m_Parent.DisplayResChange(DISPLAY.D10MM);
             else if (this.rbtnDisplay4.Checked)
-                this.m_Parent.DisplayResChange(DISPLAY.MODE4);
+                this.m_Parent.DisplayResChange(DISPLAY.D4MM);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

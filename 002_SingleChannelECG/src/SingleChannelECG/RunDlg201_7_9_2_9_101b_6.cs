@@ -68,13 +68,13 @@ namespace SingleChannelECG
 			// initial speed. A DISPLAY value not listed leaves all three unchecked.
 			switch (p_eDisplay)
 			{
-				case DISPLAY.de_20mm_s:
+				case DISPLAY.D20MM:
 					rbtnDisplay20.Checked = true;
 					break;
-				case DISPLAY.de_10mm_s:
+				case DISPLAY.D10MM:
 					rbtnDisplay10.Checked = true;
 					break;
-				case DISPLAY.de_4_s:
+				case DISPLAY.D4MM:
 					rbtnDisplay4.Checked = true;
 					break;
 			}
@@ -113,13 +113,13 @@ namespace SingleChannelECG
 			display_selected_labelPass(selected_special_waveform);
 			switch (p_eDisplay)
 			{
-				case DISPLAY.de_20mm_s:
+				case DISPLAY.D20MM:
 					rbtnDisplay20.Checked = true;
 					break;
-				case DISPLAY.de_10mm_s:
+				case DISPLAY.D10MM:
 					rbtnDisplay10.Checked = true;
 					break;
-				case DISPLAY.de_4_s:
+				case DISPLAY.D4MM:
 					rbtnDisplay4.Checked = true;
 					break;
 			}
@@ -190,30 +190,30 @@ namespace SingleChannelECG
 			{
 				if (rbtnDisplay20.Checked == true)
 				{
-					m_Parent.DisplayResChange(DISPLAY.de_20mm_s);
+					m_Parent.DisplayResChange(DISPLAY.D20MM);
 				}
 				else if (rbtnDisplay10.Checked == true)
 				{
-					m_Parent.DisplayResChange(DISPLAY.de_10mm_s);
+					m_Parent.DisplayResChange(DISPLAY.D10MM);
 				}
 				else if (rbtnDisplay4.Checked == true)
 				{
-					m_Parent.DisplayResChange(DISPLAY.de_4_s);
+					m_Parent.DisplayResChange(DISPLAY.D4MM);
 				}
 			}
 			if (m_Parent_eJet != null)
 			{
 				if (rbtnDisplay20.Checked == true)
 				{
-					m_Parent_eJet.DisplayResChange(DISPLAY.de_20mm_s);
+					m_Parent_eJet.DisplayResChange(DISPLAY.D20MM);
 				}
 				else if (rbtnDisplay10.Checked == true)
 				{
-					m_Parent_eJet.DisplayResChange(DISPLAY.de_10mm_s);
+					m_Parent_eJet.DisplayResChange(DISPLAY.D10MM);
 				}
 				else if (rbtnDisplay4.Checked == true)
 				{
-					m_Parent_eJet.DisplayResChange(DISPLAY.de_4_s);
+					m_Parent_eJet.DisplayResChange(DISPLAY.D4MM);
 				}
 			}
 		}

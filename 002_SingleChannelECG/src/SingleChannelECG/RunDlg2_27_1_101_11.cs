@@ -104,13 +104,13 @@ namespace SingleChannelECG
   
             switch (p_eDisplay)
             {
-                case DISPLAY.R20:
+                case DISPLAY.D20MM:
                     rbtnDisplay20.Checked = true;
                     break;
-                case DISPLAY.R10:
+                case DISPLAY.D10MM:
                     rbtnDisplay10.Checked = true;
                     break;
-                case DISPLAY.R4:
+                case DISPLAY.D4MM:
                     rbtnDisplay4.Checked = true;
                     break;
             }
@@ -171,11 +171,11 @@ namespace SingleChannelECG
         private void rbtnDisplay_Change(object sender, EventArgs e)
         {
             if (rbtnDisplay20.Checked)
-                m_Parent.DisplayResChange(DISPLAY.R20);
+                m_Parent.DisplayResChange(DISPLAY.D20MM);
             else if (rbtnDisplay10.Checked)
-                m_Parent.DisplayResChange(DISPLAY.R10);
+                m_Parent.DisplayResChange(DISPLAY.D10MM);
             else if (rbtnDisplay4.Checked)
-                m_Parent.DisplayResChange(DISPLAY.R4);
+                m_Parent.DisplayResChange(DISPLAY.D4MM);
         }
 
         protected override void Dispose(bool disposing)

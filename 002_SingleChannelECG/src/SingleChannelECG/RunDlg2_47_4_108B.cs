@@ -89,13 +89,13 @@ namespace SingleChannelECG {
             // Checking a radio raises CheckedChanged, which calls m_Parent.DisplayResChange, so
             // m_Parent must be assigned before this switch.
             switch (p_eDisplay) {
-                case DISPLAY.T20:
+                case DISPLAY.D20MM:
                     this.rbtnDisplay20.Checked = true;
                     break;
-                case DISPLAY.T10:
+                case DISPLAY.D10MM:
                     this.rbtnDisplay10.Checked = true;
                     break;
-                case DISPLAY.T4:
+                case DISPLAY.D4MM:
                     this.rbtnDisplay4.Checked = true;
                     break;
             }
@@ -109,11 +109,11 @@ namespace SingleChannelECG {
         /// </summary>
         private void rbtnDisplay_Change(object sender, EventArgs e) {
             if (this.rbtnDisplay20.Checked) {
-                this.m_Parent.DisplayResChange(DISPLAY.T20);
+                this.m_Parent.DisplayResChange(DISPLAY.D20MM);
             } else if (this.rbtnDisplay10.Checked) {
-                this.m_Parent.DisplayResChange(DISPLAY.T10);
+                this.m_Parent.DisplayResChange(DISPLAY.D10MM);
             } else if (this.rbtnDisplay4.Checked) {
-                this.m_Parent.DisplayResChange(DISPLAY.T4);
+                this.m_Parent.DisplayResChange(DISPLAY.D4MM);
             }
         }
 
