@@ -64,6 +64,7 @@ namespace SingleChannelECG
         const double GraphSeconds = 5;
         // The pop-out waveform window (GraphDlg) and its graph, fed like the main one while open.
         Form waveDlg;
+        HttpServer httpServer;
         ZedGraphControl waveGraph;
 
         // The device setter of each control; SendSettings runs every setter once.
@@ -480,10 +481,13 @@ namespace SingleChannelECG
 
         void StartServices()
         {
+            httpServer = new HttpServer(10);
+            httpServer.Start(general.http_port());
         }
 
         void StopServices()
         {
+            httpServer.Dispose();
         }
 
         void btnSpecialWaveforms_Click(object sender, EventArgs e)
@@ -496,22 +500,35 @@ namespace SingleChannelECG
 
         void btnACP_Click(object sender, EventArgs e)
         {
+            new AutocyclePacing("ACP") { SECG = this }.ShowDialog();
         }
 
         void btnAbout_Click(object sender, EventArgs e)
         {
         }
 
+        /// <summary>
+        /// The assistants are modeless; their FormClosed handlers enable the three buttons again.
+        /// </summary>
+        void OpenAssistant(Func<Form> create)
+        {
+            btnAssistant.Enabled = btnAssistant2.Enabled = btnAssistant3.Enabled = false;
+            create().Show();
+        }
+
         void btnAssistant_Click(object sender, EventArgs e)
         {
+            OpenAssistant(() => new ProcedureForm(this));
         }
 
         void btnAssistant2_Click(object sender, EventArgs e)
         {
+            OpenAssistant(() => new ProcedureForm_eJet(this));
         }
 
         void btnAssistant3_Click(object sender, EventArgs e)
         {
+            OpenAssistant(() => new ProcedureForm(this, true));
         }
     }
 }
