@@ -197,7 +197,7 @@ namespace SingleChannelECG
         private void onLoadECGClick(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Filter = "ECG Files(*.txt,*.bin)| *.txt; *.bin";
+            openFileDialog1.Filter = "ECG Files(*.txt,*.bin,*.edf)| *.txt; *.bin; *.edf";
             openFileDialog1.ShowDialog();
 
             if (openFileDialog1.FileName == "")
@@ -278,6 +278,7 @@ namespace SingleChannelECG
                 Cursor.Current = Cursors.WaitCursor;
 
                 edfFilePath = (new FileInfo(openFileDialog1.FileName)).Name;
+                edfLocalFile = openFileDialog1.FileName;
                 edfFileInput = new EDFFile();
                 edfFileInput.readFile(openFileDialog1.FileName);
 
@@ -445,7 +446,7 @@ namespace SingleChannelECG
 
         private void onChannelSelectedIndexChanged(object sender, EventArgs e)
         {
-            // Channel choices do nothing until a downloaded record has set the local path.
+            // Channel choices do nothing until a record or a local file has set the path.
             if (String.IsNullOrEmpty(edfLocalFile))
                 return;
             // Read specified signal
