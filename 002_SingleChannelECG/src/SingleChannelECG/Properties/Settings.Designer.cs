@@ -36,5 +36,14 @@ namespace SingleChannelECG.Properties {
                 this["IgnoreVersion"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("LiveUpdate.txt")]
+        public string LiveUpdateSource {
+            get {
+                return ((string)(this["LiveUpdateSource"]));
+            }
+        }
     }
 }
