@@ -67,5 +67,16 @@ namespace SingleChannelECG.Tests
             Assert.True(dlg.SECG.checkMainOutput[8].Checked);
             Assert.True(dlg.IsDisposed);
         }
+
+        [Fact]
+        public void GraphWindowMirrorsTheMainWindowScale()
+        {
+            SingleChannelECG secg = SingleChannelECG.Get() ?? new SingleChannelECG();
+            var graph = new GraphDlg(secg);
+
+            Assert.Equal(secg.Graph20Checked(), graph.Graph20.Checked);
+            Assert.Equal(!secg.Graph20Checked() && secg.Graph10Checked(), graph.Graph10.Checked);
+            Assert.Equal(2, graph.GetZedGraph().GraphPane.CurveList.Count);
+        }
     }
 }
