@@ -483,6 +483,8 @@ namespace SingleChannelECG
         {
             httpServer = new HttpServer(10);
             httpServer.Start(general.http_port());
+            // Queued behind the connect callback, so the device's firmware version is known.
+            BeginInvoke(new Action(() => LiveUpdate.LiveUpdateCheck.Run(FWVersion)));
         }
 
         void StopServices()
@@ -492,10 +494,18 @@ namespace SingleChannelECG
 
         void btnSpecialWaveforms_Click(object sender, EventArgs e)
         {
+            new SpecialWaveforms(true) { SECG = this }.ShowDialog();
         }
 
         void btnWaveDlg_Click(object sender, EventArgs e)
         {
+            if (waveDlg != null)
+                return;
+            GraphDlg dlg = new GraphDlg(this);
+            waveDlg = dlg;
+            waveGraph = dlg.GetZedGraph();
+            UpdateGraphScale(this, null);
+            dlg.Show();
         }
 
         void btnACP_Click(object sender, EventArgs e)
@@ -505,6 +515,7 @@ namespace SingleChannelECG
 
         void btnAbout_Click(object sender, EventArgs e)
         {
+            new MivoZa.AboutBox().ShowDialog();
         }
 
         /// <summary>
