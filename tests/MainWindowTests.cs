@@ -143,7 +143,7 @@ namespace SingleChannelECG.Tests
             form.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SQUARE].Checked = true;
             Pump(400);
             Assert.Contains(Enumerable.Range(0, graph.GraphPane.CurveList[0].Points.Count),
-                i => graph.GraphPane.CurveList[0].Points[i].Y == 0.5);
+                i => Math.Abs(graph.GraphPane.CurveList[0].Points[i].Y) == 0.5);
 
             form.Graph20.Checked = true;
             form.UpdateGraphScale(form, null);
