@@ -1,14 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using eJetMicro2CSharp;
 using Xunit;
+using MainWindow = SingleChannelECG.SingleChannelECG;
 
 namespace SingleChannelECG.Tests
 {
-    public class AssistantTests
+    /// <summary>
+    /// Assistant II and auto-cycle pacing, opened from the main window over the seeded SECG.mdb and
+    /// the device stand-in, which writes each call it gets to the file named by SECG_DEVICE_LOG.
+    /// Mono's WebBrowser does not navigate, so the Navigated handler is called as the browser would
+    /// after the procedure page is submitted.
+    /// </summary>
+    public class AssistantTests : IDisposable
     {
+        readonly string log = Path.GetTempFileName();
+        readonly MainWindow main;
+
+        public AssistantTests()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            LanguageSet.SetLang("en");
+            Environment.SetEnvironmentVariable("SECG_DEVICE_LOG", log);
+            main = new MainWindow();
+            main.Show();
+            Pump(100);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                form.Close();
+            main.Dispose();
+            Environment.SetEnvironmentVariable("SECG_DEVICE_LOG", null);
+            File.Delete(log);
+        }
+
+        static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Call(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs act on the first open T (named typeName, if given) from inside a modal loop, which
+        /// is how a test reaches a dialog while ShowDialog blocks.
+        /// </summary>
+        static void WhenOpen<T>(Action<T> act, string typeName = null) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => typeName == null || f.GetType().Name == typeName);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        string[] Calls(Action action)
+        {
+            File.WriteAllText(log, "");
+            action();
+            return File.ReadAllLines(log);
+        }
+
+        ProcedureForm_eJet OpenAssistant2()
+        {
+            main.btnAssistant2.PerformClick();
+            return Application.OpenForms.OfType<ProcedureForm_eJet>().Single();
+        }
+
         [Fact]
         public void WithNoKeyOnTheDeviceTheAssistantsRunInTrial()
         {
             Assert.Equal(AssistantFeature_E.Trial, AssistantLicence.GetActiveFeature());
             Assert.False(AssistantLicence.CheckoutLicence(AssistantFeature_E.FEATURE_201_2_27));
+        }
+
+        [Fact]
+        public void AssistantTwoListsTheStandardsAndTheirProceduresAndResetsTheDeviceOnClosing()
+        {
+            ProcedureForm_eJet assistant = OpenAssistant2();
+            ComboBox standards = Get<ComboBox>(assistant, "comb_testing_header");
+            ComboBox procedures = Get<ComboBox>(assistant, "comb_SelectTestMasterName");
+
+            Assert.EndsWith(" - Try", assistant.Text);
+            Assert.False(main.btnAssistant.Enabled || main.btnAssistant2.Enabled || main.btnAssistant3.Enabled);
+            Assert.Equal(new[] { "YY1079-2008" }, Enumerable.Range(0, standards.Items.Count).Select(i => standards.GetItemText(standards.Items[i])));
+            Assert.Equal(new[] { "4.2.1 Amplitude and heart rate", "4.2.2 Lead selection" },
+                Enumerable.Range(0, procedures.Items.Count).Select(i => procedures.GetItemText(procedures.Items[i])));
+            Assert.Equal(101, procedures.SelectedValue);
+
+            string[] calls = Calls(() => assistant.Close());
+            Assert.Equal("SetOutputFunc 0", calls[calls.Length - 2]);
+            Assert.True(main.btnAssistant.Enabled && main.btnAssistant2.Enabled && main.btnAssistant3.Enabled);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void WithoutALicenceTheSecondProcedureOpensTheActivationDialog(bool ok)
+        {
+            ProcedureForm_eJet assistant = OpenAssistant2();
+            string shown = null;
+            WhenOpen<AssistantActiveDlg>(dialog =>
+            {
+                shown = dialog.Text;
+                dialog.Controls.OfType<TextBox>().Single().Text = "KEY";
+                dialog.Controls.OfType<Button>().Single(b => b.Text == (ok ? "OK" : "Cancel")).PerformClick();
+            });
+
+            string[] calls = Calls(() => Get<ComboBox>(assistant, "comb_SelectTestMasterName").SelectedIndex = 1);
+
+            Assert.Equal("SECG Assistant Activation", shown);
+            Assert.Equal("GetLicenseKey", calls[0]);
+            Assert.Equal(ok, calls.Contains("WriteLicenseKey 3 0"));
+            Assert.Equal(ok, !assistant.IsDisposed);
+            Assert.False(AssistantLicence.CheckoutLicence(AssistantFeature_E.YY_1079_2008));
+        }
+
+        [Fact]
+        public void TestingSequenceShowsTheStepsOfTheChosenProcedureInOneWindow()
+        {
+            ProcedureForm_eJet assistant = OpenAssistant2();
+            Button button = Get<Button>(assistant, "btn_testing_sequence");
+            button.PerformClick();
+            button.PerformClick();
+
+            ShowSetting sheet = Application.OpenForms.OfType<ShowSetting>().Single();
+            Assert.Equal("4.2.1 Amplitude and heart rate", sheet.tboxSECGConfigTitle.Text);
+            Assert.StartsWith("1. Set the values.\r\n2. Run.\r\n", sheet.tboxSECGConfig.Text);
+        }
+
+        [Fact]
+        public void ShowRunFormSettingIsKeptForTheNextOpening()
+        {
+            Get<CheckBox>(OpenAssistant2(), "chk_show_RunResultForm").Checked = false;
+            main.btnAssistant2.Enabled = true;
+            try
+            {
+                Application.OpenForms.OfType<ProcedureForm_eJet>().Single().Close();
+                Assert.False(Get<CheckBox>(OpenAssistant2(), "chk_show_RunResultForm").Checked);
+            }
+            finally
+            {
+                DBfunc.DB_doCommand(" update ProcedureFromInitial set store_value='Y' where aid=1 ");
+            }
+        }
+
+        [Fact]
+        public void MissingRunFormSettingIsRecreatedAsShown()
+        {
+            DBfunc.DB_doCommand(" delete from ProcedureFromInitial ");
+            Assert.True(Get<CheckBox>(OpenAssistant2(), "chk_show_RunResultForm").Checked);
+            Assert.Equal("Y", DBfunc.DBNull_str(DBfunc.db_getDV(" select store_value from ProcedureFromInitial where aid=1 ")[0][0]));
+        }
+
+        [Fact]
+        public void SubmittedProcedureRunsItsStepsOnTheDevice()
+        {
+            // Assistant II picks the main output with RadioButton.Select(); a Win32 radio button
+            // checks itself when it gets the focus that way, Mono's does not.
+            foreach (RadioButton output in main.checkMainOutput)
+                output.Enter += (s, e) => ((RadioButton)s).Checked = true;
+            ProcedureForm_eJet assistant = OpenAssistant2();
+            using (WebClient client = new WebClient())
+                client.DownloadString(general.http_start_location() +
+                    "?DisplayType=&testing_master_aid=101&actiontype=WindowOpenTesting&radio2=3&radio3=2&radio4=100&radio5=1");
+
+            string[] calls = Calls(() => assistant.GetType().GetMethod("webrowser_select_variable_Navigated", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(assistant, new object[] { null, null }));
+            ProcedureFormRun_eJet run = Get<ProcedureFormRun_eJet>(assistant, "RunForm");
+            Assert.Contains("SetAmplitude 2", calls);
+            Assert.Equal("SetOutputFunc 7", calls.Last(c => c.StartsWith("SetOutputFunc")));
+            Assert.Equal(120, main.numBPM.Value);
+            Assert.True(run.Visible && run.Opacity == 1);
+            Assert.Equal("1", Get<Label>(run, "lbl_current_run_procudure_step").Text);
+            Assert.Equal("10", Get<TextBox>(run, "txt_timer").Text);
+            Assert.False(Get<Button>(run, "btnCancel").Enabled);
+
+            Get<TextBox>(run, "txt_timer").Text = "0";
+            Assert.Equal(new[] { "SetAmplitude 1" }, Calls(() => Call(run, "timer_this_procedure_runtimer_Tick")).Where(c => c.StartsWith("SetAmplitude")));
+            Assert.Equal("2", Get<Label>(run, "lbl_current_run_procudure_step").Text);
+            Assert.Equal("Check the heart rate on the display.", Get<TextBox>(run, "txt_result_notification").Text);
+
+            Get<TextBox>(run, "txt_timer").Text = "0";
+            Call(run, "timer_this_procedure_runtimer_Tick");
+            Assert.Equal(130, main.numBPM.Value);
+            Assert.True(Get<Button>(run, "btnCancel").Enabled);
+            Assert.False(Get<Panel>(run, "pnl_timer").Visible);
+        }
+
+        /// <summary>
+        /// Opens auto-cycle pacing from the main window, checks two amplitudes (2, -700 mV) and both
+        /// sync modes with one of everything else (4 combinations), starts it, runs act and closes.
+        /// </summary>
+        void RunAutocyclePacing(Action<AutocyclePacing> act)
+        {
+            WhenOpen<AutocyclePacing>(acp =>
+            {
+                int[] first = { 0, 10, 14, 16, 19, 25 };
+                foreach (int[] box in new[] { new[] { 0, 0 }, new[] { 0, 9 }, new[] { 1, 0 }, new[] { 2, 0 }, new[] { 2, 1 }, new[] { 3, 1 }, new[] { 4, 1 }, new[] { 5, 0 } })
+                    ((CheckBox)Get<Panel>(acp, "panel1").Controls[first[box[0]] + box[1]]).Checked = true;
+                act(acp);
+                Get<Button>(acp, "CloseAuto").PerformClick();
+            });
+            main.GetType().GetMethod("btnACP_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, null });
+        }
+
+        [Fact]
+        public void AutocyclePacingStepsThroughTheCheckedSettingsAndStopsAfterTheLast()
+        {
+            string[] started = null, second = null, third = null, last = null;
+            string status = null, message = null;
+            RunAutocyclePacing(acp =>
+            {
+                started = Calls(() => Get<Button>(acp, "btnStart").PerformClick());
+                second = Calls(() => Call(acp, "NextSetting"));
+                third = Calls(() => Call(acp, "NextSetting"));
+                Call(acp, "NextSetting");
+                WhenOpen<Form>(box =>
+                {
+                    message = box.Text;
+                    box.Close();
+                }, "MessageBoxForm");
+                last = Calls(() => Call(acp, "NextSetting"));
+                status = Get<Label>(acp, "TestStatus").Text;
+            });
+
+            Assert.Subset(new HashSet<string>(started), new HashSet<string> { "SetOutputFunc 7", "SetPacingAmplitude 2", "SetPacingDuration 0.1", "SetPacingPulseMode 1", "SetOvershootTimeConstant 4" });
+            Assert.Equal(new[] { "SetPacingAmplitude -700" }, second);
+            Assert.Contains("SetPacingAmplitude 2", third);
+            Assert.Contains("SetPacingRate 80", third);
+            Assert.Equal("SetOutputFunc 0", last[0]);
+            Assert.Equal("End of test", message);
+            Assert.Equal("Tests complete: 4 out of 4    100.0%", status);
+        }
+
+        [Fact]
+        public void PausedAutocyclePacingSwitchesTheOutputOffAndStepsBackToTheLastSetting()
+        {
+            string[] stopped = null, back = null, resumed = null;
+            string status = null;
+            RunAutocyclePacing(acp =>
+            {
+                Get<Button>(acp, "btnStart").PerformClick();
+                Call(acp, "NextSetting");
+                stopped = Calls(() => Get<Button>(acp, "TestStop").PerformClick());
+                back = Calls(() => Get<Button>(acp, "Back_ward").PerformClick());
+                status = Get<Label>(acp, "TestStatus").Text;
+                resumed = Calls(() => Get<Button>(acp, "ContinueTest").PerformClick());
+            });
+
+            Assert.Equal(new[] { "SetOutputFunc 0", "SetPacingAmplitude 0" }, stopped.Where(c => c != "Change").Take(2));
+            Assert.Equal("SetPacingAmplitude 2", back.Last(c => c.StartsWith("SetPacingAmplitude")));
+            Assert.Equal("Tests complete: 1 out of 4    25.0%", status);
+            Assert.Subset(new HashSet<string>(resumed), new HashSet<string> { "SetOutputFunc 7", "SetPacingAmplitude -700" });
         }
     }
 }
