@@ -226,7 +226,8 @@ namespace SingleChannelECG.Tests
                 foreach (int[] box in new[] { new[] { 0, 0 }, new[] { 0, 9 }, new[] { 1, 0 }, new[] { 2, 0 }, new[] { 2, 1 }, new[] { 3, 1 }, new[] { 4, 1 }, new[] { 5, 0 } })
                     ((CheckBox)Get<Panel>(acp, "panel1").Controls[first[box[0]] + box[1]]).Checked = true;
                 act(acp);
-                Get<Button>(acp, "CloseAuto").PerformClick();
+                if (acp.Visible)
+                    Get<Button>(acp, "CloseAuto").PerformClick();
             });
             main.GetType().GetMethod("btnACP_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, null });
         }
@@ -279,6 +280,19 @@ namespace SingleChannelECG.Tests
             Assert.Equal("SetPacingAmplitude 2", back.Last(c => c.StartsWith("SetPacingAmplitude")));
             Assert.Equal("Tests complete: 1 out of 4    25.0%", status);
             Assert.Subset(new HashSet<string>(resumed), new HashSet<string> { "SetOutputFunc 7", "SetPacingAmplitude -700" });
+        }
+
+        [Fact]
+        public void ClosingAutocyclePacingByItsWindowStopsTheCycling()
+        {
+            RunAutocyclePacing(acp =>
+            {
+                Get<Button>(acp, "btnStart").PerformClick();
+                Get<System.Windows.Forms.Timer>(acp, "T1").Interval = 100;
+                acp.Close();
+            });
+
+            Assert.Empty(Calls(() => Pump(250)));
         }
     }
 }

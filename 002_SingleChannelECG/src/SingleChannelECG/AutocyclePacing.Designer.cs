@@ -6,13 +6,14 @@ namespace SingleChannelECG
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 T1.Stop();
                 do
                 {
                 } while (T1.Enabled);
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -500,7 +500,8 @@ namespace SingleChannelECG
 
         void btnACP_Click(object sender, EventArgs e)
         {
-            new AutocyclePacing("ACP") { SECG = this }.ShowDialog();
+            using (AutocyclePacing acp = new AutocyclePacing("ACP") { SECG = this })
+                acp.ShowDialog();
         }
 
         void btnAbout_Click(object sender, EventArgs e)
