@@ -182,10 +182,6 @@ namespace SingleChannelECG.Tests
         [Fact]
         public void SubmittedProcedureRunsItsStepsOnTheDevice()
         {
-            // Assistant II picks the main output with RadioButton.Select(); a Win32 radio button
-            // checks itself when it gets the focus that way, Mono's does not.
-            foreach (RadioButton output in main.checkMainOutput)
-                output.Enter += (s, e) => ((RadioButton)s).Checked = true;
             ProcedureForm_eJet assistant = OpenAssistant2();
             using (WebClient client = new WebClient())
                 client.DownloadString(general.http_start_location() +

@@ -88,7 +88,12 @@ namespace SingleChannelECG
                 item.Checked = (string)item.Tag == LanguageSet.GetLang();
 
             foreach (RadioButton r in checkMainOutput)
+            {
                 r.CheckedChanged += MainOutput_CheckedChanged;
+                // The assistants pick the output with Select(); a Win32 radio button checks itself
+                // when it gets the focus, Mono's does not.
+                r.Enter += (sender, e) => ((RadioButton)sender).Checked = true;
+            }
             numFrequency.ValueChanged += numFrequency_ValueChanged;
             numBPM.ValueChanged += numBPM_ValueChanged;
             for (int i = 0; i < checkOutputLead.Length; i++)
