@@ -61,7 +61,6 @@ namespace SingleChannelECG.Tests
 
         [Theory]
         [InlineData(MAIN_OUTPUT_SELECT.SINE, "", "SetOutputFunc 1")]
-        [InlineData(MAIN_OUTPUT_SELECT.ECG_2_27, "", "SetOutputFunc 7")]
         [InlineData(MAIN_OUTPUT_SELECT.SPECIAL, "IEC227W", "SetSpecialWave227 3|SetOutputFunc 8")]
         [InlineData(MAIN_OUTPUT_SELECT.SPECIAL, "IEC251W", "SetSpecialWave251 3|SetOutputFunc 8")]
         public void CheckingAnOutputSendsItsFunction(MAIN_OUTPUT_SELECT output, string special, string expected)

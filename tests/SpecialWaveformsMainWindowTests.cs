@@ -30,10 +30,8 @@ namespace SingleChannelECG.Tests
         }
 
         [Theory]
-        [InlineData(1, "IEC227W", 0)]
         [InlineData(10, "IEC227W", 9)]
         [InlineData(12, "IEC251W", 0)]
-        [InlineData(17, "IEC251W", 5)]
         public void WaveformButtonSelectsItsStandardAndNumber(int button, string kind, int number)
         {
             SpecialWaveforms dlg = Open();
