@@ -18,40 +18,8 @@ namespace SingleChannelECG.Tests
     /// Mono's WebBrowser does not navigate, so the Navigated handler is called as the browser would
     /// after the procedure page is submitted.
     /// </summary>
-    public class AssistantTests : IDisposable
+    public class AssistantTests : MainWindowFixture
     {
-        readonly string log = Path.GetTempFileName();
-        readonly MainWindow main;
-
-        public AssistantTests()
-        {
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            LanguageSet.SetLang("en");
-            Environment.SetEnvironmentVariable("SECG_DEVICE_LOG", log);
-            main = new MainWindow();
-            main.Show();
-            Pump(100);
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToArray())
-                form.Close();
-            main.Dispose();
-            Environment.SetEnvironmentVariable("SECG_DEVICE_LOG", null);
-            File.Delete(log);
-        }
-
-        static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
@@ -80,16 +48,9 @@ namespace SingleChannelECG.Tests
             timer.Start();
         }
 
-        string[] Calls(Action action)
-        {
-            File.WriteAllText(log, "");
-            action();
-            return File.ReadAllLines(log);
-        }
-
         ProcedureForm_eJet OpenAssistant2()
         {
-            main.btnAssistant2.PerformClick();
+            form.btnAssistant2.PerformClick();
             return Application.OpenForms.OfType<ProcedureForm_eJet>().Single();
         }
 
@@ -108,7 +69,7 @@ namespace SingleChannelECG.Tests
             ComboBox procedures = Get<ComboBox>(assistant, "comb_SelectTestMasterName");
 
             Assert.EndsWith(" - Try", assistant.Text);
-            Assert.False(main.btnAssistant.Enabled || main.btnAssistant2.Enabled || main.btnAssistant3.Enabled);
+            Assert.False(form.btnAssistant.Enabled || form.btnAssistant2.Enabled || form.btnAssistant3.Enabled);
             Assert.Equal(new[] { "YY1079-2008" }, Enumerable.Range(0, standards.Items.Count).Select(i => standards.GetItemText(standards.Items[i])));
             Assert.Equal(new[] { "4.2.1 Amplitude and heart rate", "4.2.2 Lead selection" },
                 Enumerable.Range(0, procedures.Items.Count).Select(i => procedures.GetItemText(procedures.Items[i])));
@@ -116,7 +77,7 @@ namespace SingleChannelECG.Tests
 
             string[] calls = Calls(() => assistant.Close());
             Assert.Equal("SetOutputFunc 0", calls[calls.Length - 2]);
-            Assert.True(main.btnAssistant.Enabled && main.btnAssistant2.Enabled && main.btnAssistant3.Enabled);
+            Assert.True(form.btnAssistant.Enabled && form.btnAssistant2.Enabled && form.btnAssistant3.Enabled);
         }
 
         [Theory]
@@ -159,7 +120,7 @@ namespace SingleChannelECG.Tests
         public void ShowRunFormSettingIsKeptForTheNextOpening()
         {
             Get<CheckBox>(OpenAssistant2(), "chk_show_RunResultForm").Checked = false;
-            main.btnAssistant2.Enabled = true;
+            form.btnAssistant2.Enabled = true;
             try
             {
                 Application.OpenForms.OfType<ProcedureForm_eJet>().Single().Close();
@@ -192,7 +153,7 @@ namespace SingleChannelECG.Tests
             ProcedureFormRun_eJet run = Get<ProcedureFormRun_eJet>(assistant, "RunForm");
             Assert.Contains("SetAmplitude 2", calls);
             Assert.Equal("SetOutputFunc 7", calls.Last(c => c.StartsWith("SetOutputFunc")));
-            Assert.Equal(120, main.numBPM.Value);
+            Assert.Equal(120, form.numBPM.Value);
             Assert.True(run.Visible && run.Opacity == 1);
             Assert.Equal("1", Get<Label>(run, "lbl_current_run_procudure_step").Text);
             Assert.Equal("10", Get<TextBox>(run, "txt_timer").Text);
@@ -205,7 +166,7 @@ namespace SingleChannelECG.Tests
 
             Get<TextBox>(run, "txt_timer").Text = "0";
             Call(run, "timer_this_procedure_runtimer_Tick");
-            Assert.Equal(130, main.numBPM.Value);
+            Assert.Equal(130, form.numBPM.Value);
             Assert.True(Get<Button>(run, "btnCancel").Enabled);
             Assert.False(Get<Panel>(run, "pnl_timer").Visible);
         }
@@ -225,7 +186,7 @@ namespace SingleChannelECG.Tests
                 if (acp.Visible)
                     Get<Button>(acp, "CloseAuto").PerformClick();
             });
-            main.GetType().GetMethod("btnACP_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, null });
+            form.GetType().GetMethod("btnACP_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
         }
 
         [Fact]

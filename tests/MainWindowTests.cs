@@ -13,44 +13,8 @@ namespace SingleChannelECG.Tests
     /// The main window against the device stand-in (stubs/device), which writes each call it gets
     /// to the file named by SECG_DEVICE_LOG.
     /// </summary>
-    public class MainWindowTests : IDisposable
+    public class MainWindowTests : MainWindowFixture
     {
-        readonly string log = Path.GetTempFileName();
-        readonly MainWindow form;
-
-        public MainWindowTests()
-        {
-            Environment.SetEnvironmentVariable("SECG_DEVICE_LOG", log);
-            form = new MainWindow();
-            form.Show();
-            Pump(100);
-        }
-
-        public void Dispose()
-        {
-            form.Close();
-            form.Dispose();
-            Environment.SetEnvironmentVariable("SECG_DEVICE_LOG", null);
-            File.Delete(log);
-        }
-
-        static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        string[] Calls(Action action)
-        {
-            File.WriteAllText(log, "");
-            action();
-            return File.ReadAllLines(log);
-        }
-
         [Fact]
         public void ConnectsAndReadsTheVersionsFromTheDevice()
         {
