@@ -14,10 +14,7 @@ namespace SingleChannelECG
         public RunDlg2_27_1_101_16(ProcedureForm p_Parent, double p_dAmp, double p_dFreq, bool p_bTriangle, bool p_bTest, LEAD_E p_eLead, DISPLAY p_eDisplay)
             : base(p_Parent.SelectedAssistant, p_Parent.DisplayResChange)
         {
-            numAmp = AddNumeric("Amplitude (mV):", -10, 10, 2, (decimal)p_dAmp);
-            numAmp.Enabled = p_bTest;
-            numAmp.ValueChanged += (sender, e) => p_Parent.AmplitudeChange(numAmp.Value);
-            btnOK.Visible = p_bTest;
+            numAmp = AddTestAmplitude(p_Parent, p_dAmp, p_bTest);
 
             SetContent(p_eLead, p_eDisplay,
                 (p_bTriangle ? "Triangle" : "Sine") + " wave, " + p_dFreq + " Hz",

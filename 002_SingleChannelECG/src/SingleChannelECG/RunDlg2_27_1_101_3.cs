@@ -14,10 +14,7 @@ namespace SingleChannelECG
         public RunDlg2_27_1_101_3(ProcedureForm p_Parent, double p_dAmp, double p_dFreq, int p_nDCOffset, LEAD_E p_eLead, bool p_bAdmittanceHigh, bool p_bTest, DISPLAY p_eDisplay)
             : base(p_Parent.SelectedAssistant, p_Parent.DisplayResChange)
         {
-            numAmp = AddNumeric("Amplitude (mV):", -10, 10, 2, (decimal)p_dAmp);
-            numAmp.Enabled = p_bTest;
-            numAmp.ValueChanged += (sender, e) => p_Parent.AmplitudeChange(numAmp.Value);
-            btnOK.Visible = p_bTest;
+            numAmp = AddTestAmplitude(p_Parent, p_dAmp, p_bTest);
 
             string settings = "Sine wave, " + p_dFreq + " Hz, DC offset " + p_nDCOffset + " mV\r\n" +
                 (p_bAdmittanceHigh ? "620 kΩ bypassed" : "620 kΩ in series");

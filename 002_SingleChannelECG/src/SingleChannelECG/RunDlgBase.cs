@@ -110,6 +110,19 @@ namespace SingleChannelECG
         }
 
         /// <summary>
+        /// The amplitude that a TEST run adjusts and hands back on OK: editable only in the TEST
+        /// run, where each change goes to the output. Other runs show it and hide OK.
+        /// </summary>
+        protected NumericUpDown AddTestAmplitude(ProcedureForm parent, double amp, bool test)
+        {
+            NumericUpDown num = AddNumeric("Amplitude (mV):", -10, 10, 2, (decimal)amp);
+            num.Enabled = test;
+            num.ValueChanged += (sender, e) => parent.AmplitudeChange(num.Value);
+            btnOK.Visible = test;
+            return num;
+        }
+
+        /// <summary>
         /// Adds a figure of the clause above the display radios.
         /// </summary>
         protected PictureBox AddFigure(Image image)
