@@ -8,23 +8,11 @@ namespace SingleChannelECG.Tests
     /// <summary>
     /// Needs the main window and the device stand-in (device.wtq).
     /// </summary>
-    public class SpecialWaveformsMainWindowTests : System.IDisposable
+    public class SpecialWaveformsMainWindowTests : MainWindowFixture
     {
-        readonly SingleChannelECG main = new SingleChannelECG();
-
-        public SpecialWaveformsMainWindowTests()
-        {
-            main.Show();
-        }
-
-        public void Dispose()
-        {
-            main.Close();
-        }
-
         SpecialWaveforms Open()
         {
-            var dlg = new SpecialWaveforms(false) { SECG = main };
+            var dlg = new SpecialWaveforms(false) { SECG = form };
             dlg.Show();
             return dlg;
         }
@@ -45,43 +33,73 @@ namespace SingleChannelECG.Tests
         }
 
         [Fact]
-        public void JjgHysteresisSetsItsPulse()
+        public void JjgHysteresisSetsItsPulseAndSendsItsOwnFunction()
         {
             SpecialWaveforms dlg = Open();
-            dlg.Controls.OfType<Button>().First(b => b.Text == "JJG Hysteresis Test Signal").PerformClick();
+            string[] calls = Calls(() => dlg.Controls.OfType<Button>().First(b => b.Text == "JJG Hysteresis Test Signal").PerformClick());
 
             Assert.Equal("JJG_Hysteresis", dlg.SECG.SpecialWaveForm);
             Assert.Equal(new decimal[] { 1, 3, 50 }, new[] { dlg.SECG.numFrequency.Value, dlg.SECG.numAmplitude.Value, dlg.SECG.numPulseWidth.Value });
             Assert.True(dlg.SECG.checkMainOutput[8].Checked);
+            Assert.Equal("SetOutputFunc 10", calls[calls.Length - 2]);
         }
 
         [Fact]
-        public void CachedPhysionetRecordPlaysTheChosenChannelWithoutDownload()
+        public void AssistantTwosRampSendsItsOwnFunction()
         {
-            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "/";
-            Directory.CreateDirectory(root + "adfecgdb");
-            SpecialWaveformsTests.WriteEdf(root + "adfecgdb/r01.edf", SpecialWaveformsTests.Ecg);
-            general.EDFStoragePath = root;
-            SpecialWaveforms dlg = Open();
+            form.btnAssistant2.PerformClick();
+            ProcedureForm_eJet assistant = Application.OpenForms.OfType<ProcedureForm_eJet>().Single();
+            string[] calls = Calls(() => assistant.Ramp600Setting());
 
-            ((ComboBox)dlg.Controls.Find("comboBox_PhysioNetDatabase", true)[0]).SelectedIndex = 0;
-            ((ComboBox)dlg.Controls.Find("comboRecord", true)[0]).SelectedItem = "r01";
-            var channel = (ComboBox)dlg.Controls.Find("comboChannel", true)[0];
-            Assert.Equal(new[] { "ECG II" }, channel.Items.Cast<string>());
-            channel.SelectedIndex = 0;
+            Assert.Equal("SetOutputFunc 11", calls[calls.Length - 2]);
+        }
 
-            Assert.Equal(new[] { 0.0, 1.0, -1.0, 20.47 }, dlg.SECG.ECGFile.Take(4).Select(v => System.Math.Round(v, 4)));
-            Assert.Equal(2.0, dlg.SECG.ECGFileFreq);
-            Assert.Equal("ECGFile", dlg.SECG.SpecialWaveForm);
-            Assert.Equal(PelbeNor.OutputFunction.Output_ECG_File, dlg.SECG.checkMainOutput[8].Tag);
-            Assert.True(dlg.SECG.checkMainOutput[8].Checked);
-            Assert.True(dlg.IsDisposed);
+        [Fact]
+        public void LoadedAtcSamplesPlayOnceOutput8IsChecked()
+        {
+            // As Load ATC leaves them.
+            form.ATC = new[] { 0, 1000, -1000 };
+            form.SpecialWaveForm = "ATC";
+            string[] calls = Calls(() => form.checkMainOutput[8].Checked = true);
+
+            string bin = Path.Combine(Path.GetTempPath(), "ATC.bin");
+            Assert.Equal(new[] { "LoadECGbin " + bin, "SetOutputFunc 12", "Change" }, calls);
+            Assert.Equal(new byte[] { 0x01, 0xF4, 0, 0, 0, 3, 0, 0, 0x03, 0xE8, 0xFC, 0x18 }, File.ReadAllBytes(bin));
+        }
+
+        [Fact]
+        public void PhysionetRecordOnDiskPlaysTheChosenChannelByItsIndexInTheFile()
+        {
+            bool existed = Directory.Exists("/Physionet");
+            Directory.CreateDirectory("/Physionet/SECG/adfecgdb");
+            SpecialWaveformsTests.WriteEdf("/Physionet/SECG/adfecgdb/r01.edf", SpecialWaveformsTests.Ecg);
+            try
+            {
+                SpecialWaveforms dlg = Open();
+                ((ComboBox)dlg.Controls.Find("comboBox_PhysioNetDatabase", true)[0]).SelectedIndex = 0;
+                ((ComboBox)dlg.Controls.Find("comboRecord", true)[0]).SelectedItem = "r01";
+                var channel = (ComboBox)dlg.Controls.Find("comboChannel", true)[0];
+                Assert.Equal(new[] { "ECG II" }, channel.Items.Cast<EDFSignal>().Select(s => s.Label));
+                string[] calls = Calls(() => channel.SelectedIndex = 0);
+
+                Assert.Equal(new[] { "LoadECGedf /Physionet/SECG/adfecgdb/r01.edf 1", "SetOutputFunc 9", "Change" }, calls);
+                Assert.Equal(new[] { 0.0, 1.0, -1.0, 20.47 }, dlg.SECG.ECGFile.Take(4).Select(v => System.Math.Round(v, 4)));
+                Assert.Equal(2.0, dlg.SECG.ECGFileFreq);
+                Assert.True(dlg.IsDisposed);
+            }
+            finally
+            {
+                if (existed)
+                    File.Delete("/Physionet/SECG/adfecgdb/r01.edf");
+                else
+                    Directory.Delete("/Physionet", true);
+            }
         }
 
         [Fact]
         public void GraphWindowMirrorsTheMainWindowScale()
         {
-            SingleChannelECG secg = main;
+            SingleChannelECG secg = form;
             var graph = new GraphDlg(secg);
 
             Assert.Equal(secg.Graph20Checked(), graph.Graph20.Checked);

@@ -11,8 +11,8 @@ namespace SingleChannelECG.Tests
     public class SpecialWaveformsTests
     {
         /// <summary>
-        /// Writes an EDF+ file: an ECG signal of 4 samples per 2 s record (digital -2048..2047 over
-        /// -20.48..20.47 mV) and an annotation signal of 2 samples, in 2 records.
+        /// Writes an EDF+ file: an annotation signal of 2 samples and then an ECG signal of 4 samples
+        /// per 2 s record (digital -2048..2047 over -20.48..20.47 mV), in 2 records.
         /// </summary>
         internal static string WriteEdf(string path, short[] ecg)
         {
@@ -20,18 +20,18 @@ namespace SingleChannelECG.Tests
             Action<string, int> f = (v, w) => h.Append(v.PadRight(w));
             f("0", 8); f("X", 80); f("Startdate X", 80); f("01.01.26", 8); f("00.00.00", 8);
             f("768", 8); f("EDF+C", 44); f("2", 8); f("2", 8); f("2", 4);
-            foreach (var v in new[] { "ECG II", "EDF Annotations" }) f(v, 16);
+            foreach (var v in new[] { "EDF Annotations", "ECG II" }) f(v, 16);
             f("", 160);
-            f("mV", 8); f("", 8);
-            f("-20.48", 8); f("-1", 8); f("20.47", 8); f("1", 8);
-            f("-2048", 8); f("-32768", 8); f("2047", 8); f("32767", 8);
+            f("", 8); f("mV", 8);
+            f("-1", 8); f("-20.48", 8); f("1", 8); f("20.47", 8);
+            f("-32768", 8); f("-2048", 8); f("32767", 8); f("2047", 8);
             f("", 160);
-            f("4", 8); f("2", 8); f("", 64);
+            f("2", 8); f("4", 8); f("", 64);
             var data = new List<byte>(Encoding.ASCII.GetBytes(h.ToString()));
             for (int r = 0; r < 2; r++)
             {
-                for (int n = 0; n < 4; n++) data.AddRange(BitConverter.GetBytes(ecg[r * 4 + n]));
                 data.AddRange(new byte[4]);
+                for (int n = 0; n < 4; n++) data.AddRange(BitConverter.GetBytes(ecg[r * 4 + n]));
             }
             File.WriteAllBytes(path, data.ToArray());
             return path;
@@ -45,10 +45,10 @@ namespace SingleChannelECG.Tests
             var edf = new EDFFile();
             edf.readFile(WriteEdf(Path.GetTempFileName(), Ecg));
 
-            Assert.Equal(new[] { "ECG II", "EDF Annotations" }, edf.Header.Signals.ConvertAll(s => s.ToString()));
+            Assert.Equal(new[] { "EDF Annotations", "ECG II" }, edf.Header.Signals.ConvertAll(s => s.ToString()));
             Assert.Equal(2.0, edf.Header.DurationOfDataRecordInSeconds);
-            Assert.Equal(4, edf.Header.Signals[0].NumberOfSamplesPerDataRecord);
-            List<float> mV = edf.retrieveSignalSampleValues(edf.Header.Signals[0]);
+            Assert.Equal(4, edf.Header.Signals[1].NumberOfSamplesPerDataRecord);
+            List<float> mV = edf.retrieveSignalSampleValues(edf.Header.Signals[1]);
             Assert.Equal(new[] { 0.0, 1.0, -1.0, 20.47, -20.48, 0.01, 0.02, 0.03 }, mV.ConvertAll(v => Math.Round(v, 4)));
         }
 

@@ -3,8 +3,9 @@
  * cannot be had here. Built by the csproj on non-Windows hosts into a file named device.wtq.
  * It keeps every setting it is given, reports itself connected from Init, and a worker thread
  * reports points of the signal as set (time in s, amplitude in mV) to the time-amplitude
- * callbacks. When SECG_DEVICE_LOG names a file, each call is appended to it as one line:
- * the export name and its arguments.
+ * callbacks: the JJG hysteresis signal as the rectangle pulse, the YY1079 ramp rising 600 mV each
+ * period, ATC as the samples loaded by LoadECGbin. When SECG_DEVICE_LOG names a file, each call
+ * is appended to it as one line: the export name and its arguments.
  * Firmware files for LoadBinFile: at least 8 bytes, starting with "SECGFW", then one byte main
  * version and one byte sub version.
  * The licence store is empty: GetLicenseKey returns NULL and WriteLicenseKey keeps nothing.
@@ -32,7 +33,7 @@ typedef void (*int_cb)(int v);
 typedef void (*burn_cb)(int state, int percent);
 
 /* Output functions, in the order of PelbeNor.OutputFunction. */
-enum { OFF, SINE, TRIANGLE, SQUARE, RECT_PULSE, TRI_PULSE, EXPONENTIAL, ECG, SPECIAL, ECG_FILE };
+enum { OFF, SINE, TRIANGLE, SQUARE, RECT_PULSE, TRI_PULSE, EXPONENTIAL, ECG, SPECIAL, ECG_FILE, JJG, RAMP600, ATC };
 
 static pthread_mutex_t mtx = PTHREAD_MUTEX_INITIALIZER;
 static pthread_t worker;
@@ -77,7 +78,7 @@ static char *path8(const uint16_t *s)
     while (s[n]) n++;
     char *out = malloc(n * 3 + 1), *p = out;
     for (size_t i = 0; i < n; i++) {
-        unsigned c = s[i];
+        unsigned c = s[i] == '\\' ? '/' : s[i];   /* the callers' paths are Windows paths */
         if (c < 0x80) *p++ = (char)c;
         else if (c < 0x800) { *p++ = 0xC0 | (c >> 6); *p++ = 0x80 | (c & 0x3F); }
         else { *p++ = 0xE0 | (c >> 12); *p++ = 0x80 | ((c >> 6) & 0x3F); *p++ = 0x80 | (c & 0x3F); }
@@ -95,6 +96,7 @@ static double output_at(double t, double f)
     case SINE: return amp / 2 * sin(2 * PI * ph);
     case TRIANGLE: return amp * (ph < 0.5 ? 2 * ph : 2 - 2 * ph) - amp / 2;
     case SQUARE: return ph < 0.5 ? amp / 2 : -amp / 2;
+    case JJG:
     case RECT_PULSE: return in_pulse < 1 ? amp : 0;
     case TRI_PULSE: return in_pulse < 1 ? amp * (in_pulse < 0.5 ? 2 * in_pulse : 2 - 2 * in_pulse) : 0;
     case EXPONENTIAL: return amp * exp(-ph * period / 0.2);
@@ -106,6 +108,8 @@ static double output_at(double t, double f)
     }
     case SPECIAL:
         return special251 >= 0 ? (ph < 0.5 ? amp / 2 : -amp / 2) : (special227 >= 0 ? amp * sin(2 * PI * ph) : 0);
+    case RAMP600: return 600 * ph;
+    case ATC:
     case ECG_FILE: return file_len ? file_data[(int)file_pos % file_len] / 1000 : 0;
     default: return 0;
     }
@@ -135,7 +139,7 @@ static void *run(void *arg)
             pts[n][0] = t;
             pts[n][1] = output_at(t, f);
             pts[n][2] = func == ECG && pp < pace_dur ? pace_amp : 0;
-            if (func == ECG_FILE && file_len && (file_pos += file_rate * dt) >= file_len && !loop_play) {
+            if ((func == ECG_FILE || func == ATC) && file_len && (file_pos += file_rate * dt) >= file_len && !loop_play) {
                 func = OFF;
                 file_pos = 0;
                 stopped = 1;
@@ -389,7 +393,7 @@ EXPORT double GetTimePeriod(void)
 {
     double r;
     pthread_mutex_lock(&mtx);
-    r = func == ECG_FILE && file_rate > 0 ? file_len / file_rate : (freq > 0 ? 1 / freq : 0);
+    r = (func == ECG_FILE || func == ATC) && file_rate > 0 ? file_len / file_rate : (freq > 0 ? 1 / freq : 0);
     pthread_mutex_unlock(&mtx);
     return r;
 }

@@ -34,7 +34,8 @@ namespace PelbeNor
     public delegate void ErrorCallback(int code);
 
     /// <summary>
-    /// The main output, in the order of the main window's output radios.
+    /// The main output, in the order of the main window's output radios; from Output_ECG_File on,
+    /// the special sources that output 8 plays.
     /// </summary>
     public enum OutputFunction
     {
@@ -47,7 +48,10 @@ namespace PelbeNor
         Output_Exponential,
         Output_ECG,
         Output_Special,
-        Output_ECG_File
+        Output_ECG_File,
+        Output_JJG_Hysteresis,
+        Output_YY1079_600Ramp,
+        Output_ATC
     }
 
     /// <summary>

@@ -194,10 +194,12 @@ namespace SingleChannelECG
         /// </summary>
         public void Change()
         {
-            // Output 8 plays a loaded ECG file only while that is the special waveform; the
-            // special-waveform dialog sets Output_ECG_File itself.
+            // Output 8 plays the chosen special source; the special-waveform dialog sets
+            // Output_ECG_File itself.
             if (SpecialWaveForm != "ECGFile")
-                checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Tag = OutputFunction.Output_Special;
+                checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Tag = SpecialWaveForm == "JJG_Hysteresis" ? OutputFunction.Output_JJG_Hysteresis
+                    : SpecialWaveForm == "YY1079_600Ramp" ? OutputFunction.Output_YY1079_600Ramp
+                    : SpecialWaveForm == "ATC" ? OutputFunction.Output_ATC : OutputFunction.Output_Special;
             RadioButton output = Array.Find(checkMainOutput, r => r.Checked);
             lock (LiveUpdateLock.theLock)
             {
@@ -205,11 +207,30 @@ namespace SingleChannelECG
                     SECG40.SetSpecialWave227((SpecialWave227)SpecialWaveFormNo);
                 else if (SpecialWaveForm == "IEC251W")
                     SECG40.SetSpecialWave251((SpecialWave251)SpecialWaveFormNo);
+                else if (SpecialWaveForm == "ATC")
+                    SECG40.LoadECGbin(WriteATC(ATC));
                 if (output != null)
                     SECG40.SetOutputFunc((OutputFunction)output.Tag);
                 SECG40.Change();
                 tp = SECG40.GetTimePeriod();
             }
+        }
+
+        /// <summary>
+        /// The ATC samples, in the temp folder in the .bin layout of an ECG file: big-endian rate
+        /// and count, then the samples.
+        /// </summary>
+        static string WriteATC(int[] samples)
+        {
+            // Load ATC keeps no sample rate from the .atc file (only its samples), so they are
+            // written at 500 Hz.
+            int n = samples.Length;
+            List<byte> bin = new List<byte> { 500 >> 8, 500 & 0xFF, (byte)(n >> 24), (byte)(n >> 16), (byte)(n >> 8), (byte)n };
+            foreach (int v in samples)
+                bin.AddRange(new[] { (byte)(v >> 8), (byte)v });
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ATC.bin");
+            System.IO.File.WriteAllBytes(file, bin.ToArray());
+            return file;
         }
 
         /// <summary>

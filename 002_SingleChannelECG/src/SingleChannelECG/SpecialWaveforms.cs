@@ -288,7 +288,7 @@ namespace SingleChannelECG
                     // Matching "nnotation" excludes signals labelled either "Annotation" or
                     // "annotation" from the channel list.
                     if (!sig.Label.Contains("nnotation"))
-                        comboChannel.Items.Add(sig.ToString());
+                        comboChannel.Items.Add(sig);
                 }
                 // This is an assignment, not a comparison. It enables the channel list only when
                 // channels were found, and only then disables the record list.
@@ -437,7 +437,7 @@ namespace SingleChannelECG
             foreach (EDFSignal sig in edfFileInput.Header.Signals)
             {
                 if (!sig.Label.Contains("nnotation"))
-                    comboChannel.Items.Add(sig.ToString());
+                    comboChannel.Items.Add(sig);
             }
             comboChannel.Enabled = (comboChannel.Items.Count > 0);
 
@@ -449,8 +449,8 @@ namespace SingleChannelECG
             // Channel choices do nothing until a record or a local file has set the path.
             if (String.IsNullOrEmpty(edfLocalFile))
                 return;
-            // Read specified signal
-            int index = comboChannel.SelectedIndex;
+            // Read specified signal, by its index in the file (the list leaves out annotations)
+            int index = edfFileInput.Header.Signals.IndexOf(comboChannel.SelectedItem as EDFSignal);
             if (index == -1)
                 return;
             EDFSignal sig = edfFileInput.Header.Signals[index];

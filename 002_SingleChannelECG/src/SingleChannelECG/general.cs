@@ -13,7 +13,7 @@ namespace SingleChannelECG
     class general
     {
 
-        public static string EDFStoragePath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar) + @"\Physionet\SECG\";
+        public static string EDFStoragePath = Path.Combine(Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar), "Physionet", "SECG") + Path.DirectorySeparatorChar;
 
 
 
