@@ -11,7 +11,12 @@ namespace SingleChannelECG
 	{
 		#region FormAttr
 
-		private ProcedureForm m_Parent;
+		// Set by the ProcedureForm constructor only. The handlers reach ProcedureForm through these
+		// alone, so an Assistant II dialog never compiles a call into it: Mono cannot load
+		// ProcedureForm, whose WPF hosts it lacks.
+		private Action<DISPLAY> m_ParentDisplayResChange;
+		private Action m_ParentOutputOff;
+		private Func<double> m_ParentTimePeriod;
 
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.GroupBox groupBox1;
@@ -43,8 +48,8 @@ namespace SingleChannelECG
 		#region WindowsForms
 
 		/// <summary>
-		/// Only one of m_Parent and m_Parent_eJet is set per instance. The handlers use the null
-		/// one to decide which parent to drive.
+		/// Only one of the ProcedureForm delegates and m_Parent_eJet is set per instance. The handlers
+		/// use the null one to decide which parent to drive.
 		/// </summary>
 		public RunDlg201_7_9_2_9_101b_6(ProcedureForm p_Parent, string selected_special_waveform, DISPLAY p_eDisplay)
 		{
@@ -55,8 +60,10 @@ namespace SingleChannelECG
 
 			FormControlEx.ControlEx.UpdateFormIcon(this);
 
-			m_Parent = p_Parent;
-			this.Text = m_Parent.SelectedAssistant;
+			m_ParentDisplayResChange = p_Parent.DisplayResChange;
+			m_ParentOutputOff = () => p_Parent.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.OFF);
+			m_ParentTimePeriod = () => p_Parent.formSECG.tp;
+			this.Text = p_Parent.SelectedAssistant;
 			selected_special_wave_form_passing = selected_special_waveform;
 			// An empty name keeps the designer text on the radio.
 			if (selected_special_waveform != "")
@@ -186,19 +193,19 @@ namespace SingleChannelECG
 		/// </summary>
 		private void rbtnDisplay_Change(object sender, System.EventArgs e)
 		{
-			if (m_Parent != null)
+			if (m_ParentDisplayResChange != null)
 			{
 				if (rbtnDisplay20.Checked == true)
 				{
-					m_Parent.DisplayResChange(DISPLAY.D20MM);
+					m_ParentDisplayResChange(DISPLAY.D20MM);
 				}
 				else if (rbtnDisplay10.Checked == true)
 				{
-					m_Parent.DisplayResChange(DISPLAY.D10MM);
+					m_ParentDisplayResChange(DISPLAY.D10MM);
 				}
 				else if (rbtnDisplay4.Checked == true)
 				{
-					m_Parent.DisplayResChange(DISPLAY.D4MM);
+					m_ParentDisplayResChange(DISPLAY.D4MM);
 				}
 			}
 			if (m_Parent_eJet != null)
@@ -239,9 +246,9 @@ namespace SingleChannelECG
 			timer_countdown.Enabled = false;
 			timer_display_color_change.Enabled = false;
 			btn_start_resume.Enabled = false;
-			if (m_Parent != null)
+			if (m_ParentOutputOff != null)
 			{
-				m_Parent.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.OFF);
+				m_ParentOutputOff();
 			}
 		}
 
@@ -283,9 +290,9 @@ namespace SingleChannelECG
 				// Output is cut when the count comes within 31 s of tp. For example, with tp 120
 				// it goes off at 90 s and is sent OFF again on every tick after that. The eJet
 				// parent has no such cutoff.
-				if (m_Parent != null && current_sec + 31 > m_Parent.formSECG.tp)
+				if (m_ParentOutputOff != null && current_sec + 31 > m_ParentTimePeriod())
 				{
-					m_Parent.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.OFF);
+					m_ParentOutputOff();
 				}
 			}
 		}
