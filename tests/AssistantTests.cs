@@ -54,6 +54,29 @@ namespace SingleChannelECG.Tests
             return Application.OpenForms.OfType<ProcedureForm_eJet>().Single();
         }
 
+        /// <summary>
+        /// In Assistant II's standard number <paramref name="standard"/>, opens the procedure page
+        /// of aid, checks that it offers each answer and submits them, calling the Navigating and
+        /// Navigated handlers as the browser would; returns the device calls of the run.
+        /// </summary>
+        string[] Submit(int standard, int aid, params string[] answers)
+        {
+            ProcedureForm_eJet assistant = OpenAssistant2();
+            Get<ComboBox>(assistant, "comb_testing_header").SelectedIndex = standard;
+            string query = general.http_start_location() + "?DisplayType=&testing_master_aid=" + aid;
+            Action<string> handler = name => assistant.GetType().GetMethod("webrowser_select_variable_" + name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(assistant, new object[] { null, null });
+            using (WebClient client = new WebClient())
+            {
+                string page = client.DownloadString(query);
+                foreach (string answer in answers)
+                    Assert.All(answer.Split('='), part => Assert.Contains("='" + part + "'", page));
+                handler("Navigating");
+                client.DownloadString(query + "&actiontype=WindowOpenTesting&" + string.Join("&", answers.Select(Uri.EscapeUriString)));
+            }
+            return Calls(() => handler("Navigated"));
+        }
+
         [Fact]
         public void WithNoKeyOnTheDeviceTheAssistantsRunInTrial()
         {
@@ -70,8 +93,8 @@ namespace SingleChannelECG.Tests
 
             Assert.EndsWith(" - Try", assistant.Text);
             Assert.False(form.btnAssistant.Enabled || form.btnAssistant2.Enabled || form.btnAssistant3.Enabled);
-            Assert.Equal(new[] { "YY1079-2008" }, Enumerable.Range(0, standards.Items.Count).Select(i => standards.GetItemText(standards.Items[i])));
-            Assert.Equal(new[] { "4.2.1 Amplitude and heart rate", "4.2.2 Lead selection" },
+            Assert.Equal(new[] { "YY1079-2008", "IEC 60601-2-27: 2011" }, Enumerable.Range(0, standards.Items.Count).Select(i => standards.GetItemText(standards.Items[i])));
+            Assert.Equal(new[] { "4.2.1 Amplitude and heart rate", "4.2.2 Lead selection", "4.2.8.1 600 mV ramp" },
                 Enumerable.Range(0, procedures.Items.Count).Select(i => procedures.GetItemText(procedures.Items[i])));
             Assert.Equal(101, procedures.SelectedValue);
 
@@ -143,14 +166,8 @@ namespace SingleChannelECG.Tests
         [Fact]
         public void SubmittedProcedureRunsItsStepsOnTheDevice()
         {
-            ProcedureForm_eJet assistant = OpenAssistant2();
-            using (WebClient client = new WebClient())
-                client.DownloadString(general.http_start_location() +
-                    "?DisplayType=&testing_master_aid=101&actiontype=WindowOpenTesting&radio2=3&radio3=2&radio4=100&radio5=1");
-
-            string[] calls = Calls(() => assistant.GetType().GetMethod("webrowser_select_variable_Navigated", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(assistant, new object[] { null, null }));
-            ProcedureFormRun_eJet run = Get<ProcedureFormRun_eJet>(assistant, "RunForm");
+            string[] calls = Submit(0, 101, "radio2=3", "radio3=2", "radio4=100", "radio5=1");
+            ProcedureFormRun_eJet run = Application.OpenForms.OfType<ProcedureFormRun_eJet>().Single();
             Assert.Contains("SetAmplitude 2", calls);
             Assert.Equal("SetOutputFunc 7", calls.Last(c => c.StartsWith("SetOutputFunc")));
             Assert.Equal(120, form.numBPM.Value);
@@ -169,6 +186,102 @@ namespace SingleChannelECG.Tests
             Assert.Equal(130, form.numBPM.Value);
             Assert.True(Get<Button>(run, "btnCancel").Enabled);
             Assert.False(Get<Panel>(run, "pnl_timer").Visible);
+        }
+
+        [Fact]
+        public void PacingProcedureCyclesItsPresetsOnItsLeadsThenKeepsTheChosenPacingOnLA()
+        {
+            int[] presets = null;
+            bool[] leads = null;
+            string[] started = null;
+            WhenOpen<AutocyclePacing>(acp =>
+            {
+                presets = Get<Panel>(acp, "panel1").Controls.OfType<CheckBox>().Select((box, i) => box.Checked ? i : -1).Where(i => i >= 0).ToArray();
+                leads = form.checkOutputLead.Select(lead => lead.Checked).ToArray();
+                started = Calls(() => Get<Button>(acp, "btnStart").PerformClick());
+                Get<Button>(acp, "CloseAuto").PerformClick();
+            });
+
+            string[] calls = Submit(1, 1, "radio1=2", "radio2=2");
+
+            Assert.Equal(new[] { 0, 8, 13, 14, 16, 19, 25 }, presets);
+            Assert.Equal(new[] { true, true, true, false }, leads.Take(4));
+            Assert.Subset(new HashSet<string>(started), new HashSet<string> { "SetOutputFunc 7", "SetPacingAmplitude 2" });
+            Assert.Equal(new[] { false, true, false, false }, form.checkOutputLead.Take(4).Select(lead => lead.Checked));
+            Assert.Equal("SetOutputFunc 7", calls.Last(c => c.StartsWith("SetOutputFunc")));
+            Assert.Equal("SetTWave 0.5", calls.Last(c => c.StartsWith("SetTWave")));
+            Assert.Equal("SetPacingAmplitude 700", calls.Last(c => c.StartsWith("SetPacingAmplitude")));
+        }
+
+        [Fact]
+        public void BurstProcedurePlaysTheSpecialOutputOnLA()
+        {
+            string[] calls = Submit(1, 2);
+
+            Assert.Contains("SetOutputLead 1 1", calls);
+            Assert.Equal("SetOutputFunc 8", calls.Last(c => c.StartsWith("SetOutputFunc")));
+        }
+
+        [Fact]
+        public void HeartRateResponseProcedureStepsFrom80BpmToTheChosenRateInItsDialog()
+        {
+            string step = null;
+            decimal[] bpm = null;
+            WhenOpen<RunDlg201_7_9_2_9_101b_5>(dialog =>
+            {
+                step = dialog.btnStep.Text;
+                decimal before = form.numBPM.Value;
+                dialog.btnStep.PerformClick();
+                bpm = new[] { before, form.numBPM.Value };
+                dialog.Close();
+            });
+
+            string[] calls = Submit(1, 3, "BPM_range_type=80_TO_40BPM");
+
+            Assert.Equal("Change to 40 BPM", step);
+            Assert.Equal(new[] { 80M, 40M }, bpm);
+            Assert.Contains("SetOutputLead 1 1", calls);
+            Assert.Contains("SetOutputFunc 7", calls);
+            Assert.Equal("SetOutputFunc 0", calls.Last(c => c.StartsWith("SetOutputFunc")));
+        }
+
+        [Fact]
+        public void TachycardiaAlarmProcedurePlaysTheChosenWaveformWhenItsCountdownEnds()
+        {
+            string shown = null;
+            string[] played = null;
+            WhenOpen<RunDlg201_7_9_2_9_101b_6>(dialog =>
+            {
+                shown = Get<RadioButton>(dialog, "rnd_display").Text;
+                Get<TextBox>(dialog, "txt_current_second").Text = "1";
+                played = Calls(() => Call(dialog, "timer_countdown_Tick"));
+                dialog.Close();
+            });
+
+            Submit(1, 4, "specialwaveform=AAMI 4B - IEC B2");
+
+            Assert.Equal("AAMI 4B - IEC B2", shown);
+            Assert.Equal(new[] { "SetSpecialWave227 7", "SetOutputFunc 8" }, played.Where(c => c != "Change").Distinct());
+        }
+
+        [Fact]
+        public void RampProcedureSelectsTheYY1079RampWhileItsDialogIsOpen()
+        {
+            string ramp = null;
+            bool special = false, scale = false;
+            WhenOpen<RunDlgYY1079_4_2_8_1>(dialog =>
+            {
+                ramp = form.SpecialWaveForm + "|" + form.SelectedSpecialWaveform.Text;
+                special = form.checkMainOutput[8].Checked;
+                scale = form.Graph4.Checked;
+                dialog.Close();
+            });
+
+            string[] calls = Submit(0, 167);
+
+            Assert.Equal("YY1079_600Ramp|YY1079 600mV Ramp", ramp);
+            Assert.True(special && scale);
+            Assert.Equal("SetOutputFunc 0", calls.Last(c => c.StartsWith("SetOutputFunc")));
         }
 
         /// <summary>
