@@ -281,6 +281,7 @@ namespace SingleChannelECG.Tests
 
             Assert.Equal("YY1079_600Ramp|YY1079 600mV Ramp", ramp);
             Assert.True(special && scale);
+            Assert.Contains("SetOutputFunc 11", calls);
             Assert.Equal("SetOutputFunc 0", calls.Last(c => c.StartsWith("SetOutputFunc")));
         }
 

@@ -45,16 +45,6 @@ namespace SingleChannelECG.Tests
         }
 
         [Fact]
-        public void AssistantTwosRampSendsItsOwnFunction()
-        {
-            form.btnAssistant2.PerformClick();
-            ProcedureForm_eJet assistant = Application.OpenForms.OfType<ProcedureForm_eJet>().Single();
-            string[] calls = Calls(() => assistant.Ramp600Setting());
-
-            Assert.Equal("SetOutputFunc 11", calls[calls.Length - 2]);
-        }
-
-        [Fact]
         public void LoadedAtcSamplesPlayOnceOutput8IsChecked()
         {
             // As Load ATC leaves them.
