@@ -61,7 +61,16 @@ namespace SingleChannelECG.Tests
             Assert.Equal(2M, form.numFrequency.Value);
             Calls(() => form.numFrequency.Value = 0.5M);
             Assert.Equal(30M, form.numBPM.Value);
-            Assert.Throws<ArgumentOutOfRangeException>(() => form.numBPM.Value = 2401);
+            Assert.Throws<ArgumentOutOfRangeException>(() => form.numBPM.Value = 3301);
+        }
+
+        [Fact]
+        public void TheAssistantsHighestValuesReachTheDevice()
+        {
+            Assert.Equal(new[] { "SetAmplitude 10" }, Calls(() => form.numAmplitude.Value = 10));
+            Assert.Equal(new[] { "SetAmplitude -10" }, Calls(() => form.numAmplitude.Value = -10));
+            Assert.Contains("SetFrequency 55", Calls(() => form.numBPM.Value = 3300));
+            Assert.Equal(new[] { "SetTWave 2.5" }, Calls(() => form.numTWaveAmplitude.Value = 2.5M));
         }
 
         [Fact]

@@ -62,9 +62,9 @@ namespace SingleChannelECG
                 checkOutputLead[i] = Check(leads, leadNames[i], 10 + 95 * (i / 5), 20 + 22 * (i % 5));
 
             GroupBox param = Group("Parameters", 216, 30, 280, 130);
-            numAmplitude = Num(param, "Amplitude (mV)", 0, 0, 5, 2);
-            numFrequency = Num(param, "Frequency (Hz)", 1, 0.05M, 40, 2);
-            numBPM = Num(param, "Rate (BPM)", 2, 3, 2400, 0);
+            numAmplitude = Num(param, "Amplitude (mV)", 0, -10, 10, 2);
+            numFrequency = Num(param, "Frequency (Hz)", 1, 0.05M, 55, 2);
+            numBPM = Num(param, "Rate (BPM)", 2, 3, 3300, 0);
             numPulseWidth = Num(param, "Pulse width (ms)", 3, 1, 1000, 0);
 
             GroupBox dc = Group("DC offset", 216, 166, 280, 130);
@@ -87,7 +87,7 @@ namespace SingleChannelECG
 
             GroupBox pacing = Group("ECG and pacing", 504, 30, 280, 276);
             numQRSDuration = Num(pacing, "QRS duration (ms)", 0, 10, 250, 0);
-            numTWaveAmplitude = Num(pacing, "T wave (mV)", 1, -1, 1, 2);
+            numTWaveAmplitude = Num(pacing, "T wave (mV)", 1, -1, 2.5M, 2);
             numPacingAmplitude = Num(pacing, "Pacing amplitude (mV)", 2, -700, 700, 1);
             numPacingDuration = Num(pacing, "Pacing duration (ms)", 3, 0.1M, 10, 1);
             numPacingOvershootTimeConstant = Num(pacing, "Overshoot time const. (ms)", 4, 0, 100, 0);
