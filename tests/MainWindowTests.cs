@@ -74,6 +74,18 @@ namespace SingleChannelECG.Tests
         }
 
         [Fact]
+        public void ApplicationExitClosesTheDeviceAndEndsTheGraph()
+        {
+            // Mono's Exit closes the window without FormClosed and disposes it.
+            string[] calls = Calls(() =>
+            {
+                Application.Exit();
+                Pump(300);
+            });
+            Assert.Equal("Close", calls.Last());
+        }
+
+        [Fact]
         public void DCOffsetAndItsModesAreSent()
         {
             Assert.Equal(new[] { "SetDCOffsetVariableMode 1" }, Calls(() => form.checkDCVariable.Checked = true));

@@ -149,7 +149,7 @@ namespace SingleChannelECG
             ClientSize = new Size(1080, 734);
             StartPosition = FormStartPosition.CenterScreen;
             Load += SingleChannelECG_Load;
-            FormClosed += SingleChannelECG_FormClosed;
+            FormClosing += SingleChannelECG_FormClosing;
             ResumeLayout(false);
             PerformLayout();
         }

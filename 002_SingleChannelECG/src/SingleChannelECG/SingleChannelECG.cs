@@ -58,9 +58,10 @@ namespace SingleChannelECG
         ErrorCallback errorCb;
 
         // Points from the device's thread: curve 0 the output, curve 1 the pacing. graphTimer moves
-        // them into the graphs on the UI thread.
+        // them into the graphs on the UI thread; it is one of the window's components, so it
+        // stops when the window is disposed, however the window ends.
         readonly List<PointPair>[] pending = { new List<PointPair>(), new List<PointPair>() };
-        readonly Timer graphTimer = new Timer { Interval = 100 };
+        readonly Timer graphTimer;
         const double GraphSeconds = 5;
         // The pop-out waveform window (GraphDlg) and its graph, fed like the main one while open.
         Form waveDlg;
@@ -77,6 +78,7 @@ namespace SingleChannelECG
         {
             instance = this;
             InitializeComponent();
+            graphTimer = new Timer(components) { Interval = 100 };
             FormControlEx.ControlEx.UpdateFormIcon(this);
             Text = Program.AssemblyTitleName;
             InitGraph();
@@ -309,10 +311,10 @@ namespace SingleChannelECG
             StartServices();
         }
 
-        void SingleChannelECG_FormClosed(object sender, FormClosedEventArgs e)
+        // Mono's Application.Exit closes the window without FormClosed; FormClosing comes on both.
+        void SingleChannelECG_FormClosing(object sender, FormClosingEventArgs e)
         {
             StopServices();
-            graphTimer.Stop();
             lock (LiveUpdateLock.theLock)
                 SECG40.Close();
         }

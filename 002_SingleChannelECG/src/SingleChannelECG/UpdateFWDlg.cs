@@ -116,8 +116,10 @@ namespace SingleChannelECG
 
         private void button_OK_Click(object sender, EventArgs e)
         {            
-            // Closes the whole application, matching the restart message.
+            // Closes the whole application, matching the restart message. Mono's Exit from a dialog
+            // leaves the message loops below it waiting, so the process is ended as well.
             Application.Exit();
+            Environment.Exit(0);
         }
     }
 }
