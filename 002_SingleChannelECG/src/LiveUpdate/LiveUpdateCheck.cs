@@ -21,8 +21,11 @@ namespace LiveUpdate
             string[] latest;
             try
             {
+                // A relative source, such as the default "LiveUpdate.txt", lies beside the exe.
+                if (!Uri.TryCreate(Settings.Default.LiveUpdateSource, UriKind.Absolute, out Uri source))
+                    source = new Uri(Program.WorkingDirectory() + Settings.Default.LiveUpdateSource);
                 lock (LiveUpdateLock.theLock)
-                    latest = new WebClient().DownloadString(Settings.Default.LiveUpdateSource).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                    latest = new WebClient().DownloadString(source).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
                         .Where(line => !line.StartsWith("#")).ToArray();
             }
             catch (Exception)
