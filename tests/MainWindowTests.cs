@@ -61,7 +61,28 @@ namespace SingleChannelECG.Tests
             Assert.Equal(2M, form.numFrequency.Value);
             Calls(() => form.numFrequency.Value = 0.5M);
             Assert.Equal(30M, form.numBPM.Value);
-            Assert.Throws<ArgumentOutOfRangeException>(() => form.numBPM.Value = 2401);
+            Assert.Throws<ArgumentOutOfRangeException>(() => form.numBPM.Value = 3301);
+        }
+
+        [Fact]
+        public void TheAssistantsHighestValuesReachTheDevice()
+        {
+            Assert.Equal(new[] { "SetAmplitude 10" }, Calls(() => form.numAmplitude.Value = 10));
+            Assert.Equal(new[] { "SetAmplitude -10" }, Calls(() => form.numAmplitude.Value = -10));
+            Assert.Contains("SetFrequency 55", Calls(() => form.numBPM.Value = 3300));
+            Assert.Equal(new[] { "SetTWave 2.5" }, Calls(() => form.numTWaveAmplitude.Value = 2.5M));
+        }
+
+        [Fact]
+        public void ApplicationExitClosesTheDeviceAndEndsTheGraph()
+        {
+            // Mono's Exit closes the window without FormClosed and disposes it.
+            string[] calls = Calls(() =>
+            {
+                Application.Exit();
+                Pump(300);
+            });
+            Assert.Equal("Close", calls.Last());
         }
 
         [Fact]
