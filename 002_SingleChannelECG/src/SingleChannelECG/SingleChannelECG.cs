@@ -209,7 +209,8 @@ namespace SingleChannelECG
                     SECG40.SetSpecialWave227((SpecialWave227)SpecialWaveFormNo);
                 else if (SpecialWaveForm == "IEC251W")
                     SECG40.SetSpecialWave251((SpecialWave251)SpecialWaveFormNo);
-                else if (SpecialWaveForm == "ATC")
+                // The ATC samples are written and loaded only when output 8 is to play them.
+                else if (SpecialWaveForm == "ATC" && output == checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL])
                     SECG40.LoadECGbin(WriteATC(ATC));
                 if (output != null)
                     SECG40.SetOutputFunc((OutputFunction)output.Tag);
