@@ -121,6 +121,10 @@ namespace SingleChannelECG
             }
             SECG.SpecialWaveForm = "ATC";
             SECG.SelectedSpecialWaveform.Text = (new FileInfo(openFileDialog1.FileName)).Name;
+            // When output 8 is already checked, the samples are applied here; otherwise they
+            // play once it is chosen.
+            if (SECG.checkMainOutput[8].Checked)
+                SECG.OutputSignalChanged();
             Close();
         }
 
