@@ -293,9 +293,9 @@ namespace ProcedureLib
             {
                 PtoPAmp = 0;
             }
-            // Rewrites the text in double.ToString form, for example "4.50" becomes "4.5". This
-            // re-enters the handler once, with text that no longer changes.
-            if (this.txtBoxPtoPAmp101_1.Text != PtoPAmp.ToString())
+            // Unparseable or negative text is rewritten as "0", which re-enters the handler once.
+            // Text that parses to the value, such as "4." while "4.5" is typed, is left as it is.
+            if (!double.TryParse(this.txtBoxPtoPAmp101_1.Text, out double typed) || typed != PtoPAmp)
             {
                 this.txtBoxPtoPAmp101_1.Text = PtoPAmp.ToString();
             }
@@ -427,7 +427,7 @@ namespace ProcedureLib
             {
                 PtoPAmp = 0;
             }
-            if (this.txtBoxPtoPAmp101_2.Text != PtoPAmp.ToString())
+            if (!double.TryParse(this.txtBoxPtoPAmp101_2.Text, out double typed) || typed != PtoPAmp)
             {
                 this.txtBoxPtoPAmp101_2.Text = PtoPAmp.ToString();
             }
@@ -517,7 +517,7 @@ namespace ProcedureLib
             {
                 PtoPAmp = 0;
             }
-            if (this.txtBoxPtoPAmp101_3.Text != PtoPAmp.ToString())
+            if (!double.TryParse(this.txtBoxPtoPAmp101_3.Text, out double typed) || typed != PtoPAmp)
             {
                 this.txtBoxPtoPAmp101_3.Text = PtoPAmp.ToString();
             }

@@ -111,9 +111,9 @@ namespace ProcedureLib
                 iA = 0.0;
             }
 
-            // Normalises through double.ToString, so "0.50" becomes "0.5". Unparseable, zero or
-            // negative text becomes "0".
-            if (txtBoxPtoPAmp101_16.Text != iA.ToString()) {
+            // Unparseable or negative text becomes "0". Text that parses to the value, such as
+            // "1." or "0.50" while a decimal is typed, is left as it is.
+            if (!double.TryParse(txtBoxPtoPAmp101_16.Text, out double typed) || typed != iA) {
                 txtBoxPtoPAmp101_16.Text = iA.ToString();
             }
 
