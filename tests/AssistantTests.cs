@@ -188,6 +188,88 @@ namespace SingleChannelECG.Tests
             Assert.False(Get<Panel>(run, "pnl_timer").Visible);
         }
 
+        /// <summary>
+        /// Runs act with the SQL statements of apply carried out on SECG.mdb, then those of undo.
+        /// </summary>
+        void WithRows(string[] apply, string[] undo, Action act)
+        {
+            try
+            {
+                foreach (string sql in apply)
+                    Assert.Equal("", DBfunc.DB_doCommand(sql));
+                act();
+            }
+            finally
+            {
+                foreach (string sql in undo)
+                    DBfunc.DB_doCommand(sql);
+            }
+        }
+
+        [Theory]
+        [InlineData(140, 140)]
+        [InlineData(150, 160)]
+        public void StepThatNamesItselfRepeatsAfterAllItsRowsUntilItsExitConditionHolds(int exitBpm, int finalBpm)
+        {
+            // Step 2 runs at once, adds 10 bpm twice and repeats until the rate reaches exitBpm.
+            WithRows(new[]
+            {
+                " update testing_master_procudure_step set count_downtimer_second=0, next_to_which_procudure_step=2, exit_condition_secg_function_parameter_code='Parameters_Frequency_BMP', exit_condition_operator_sign='>=', exit_condition_secg_right_parameter_value='SelfDefineParameter02' where testing_master_aid=101 and procudure_step=2 ",
+                " insert into testing_master_line_question values (101, 'en-US', 2, 2, 13, 'ProcessingValue', '', NULL, NULL) ",
+                " insert into testing_master_line_question_sub values (101, 'en-US', 13, 1, '') ",
+                " insert into testing_master_line_question_subsub_secgvalue (testing_master_aid, line_index, line_index_sub, secg_function_parameter_code, secg_function_parameter_value, if_set_html_blink, if_set_to_operator, right1_object_current_value, operator_sign, right2_object_current_value) values (101, 13, 1, 'Parameters_Frequency_BMP', '', 1, 1, 'Parameters_Frequency_BMP', '+', 'SelfDefineParameter01'), (101, 5, 1, 'SelfDefineParameter02', '" + exitBpm + "', 0, 0, '', '', '') ",
+            }, new[]
+            {
+                " update testing_master_procudure_step set count_downtimer_second=10, next_to_which_procudure_step=0, exit_condition_secg_function_parameter_code='', exit_condition_operator_sign='', exit_condition_secg_right_parameter_value='' where testing_master_aid=101 and procudure_step=2 ",
+                " delete from testing_master_line_question where testing_master_aid=101 and line_index=13 ",
+                " delete from testing_master_line_question_sub where testing_master_aid=101 and line_index=13 ",
+                " delete from testing_master_line_question_subsub_secgvalue where testing_master_aid=101 and (line_index=13 or secg_function_parameter_code='SelfDefineParameter02') ",
+            }, () =>
+            {
+                Submit(0, 101, "radio2=3", "radio3=2", "radio4=100", "radio5=1");
+                ProcedureFormRun_eJet run = Application.OpenForms.OfType<ProcedureFormRun_eJet>().Single();
+                Get<TextBox>(run, "txt_timer").Text = "0";
+                Call(run, "timer_this_procedure_runtimer_Tick");
+                Assert.Equal(finalBpm, form.numBPM.Value);
+                Assert.True(Get<Button>(run, "btnCancel").Enabled);
+            });
+        }
+
+        [Fact]
+        public void CountdownFromAParameterRunsItsWholeSecondsAndAFractionalRateIsCut()
+        {
+            WithRows(new[]
+            {
+                " update testing_master_procudure_step set count_downtimer_selfdefine_parameter_code='SelfDefineParameter01' where testing_master_aid=101 and procudure_step=1 ",
+                " update testing_master_line_question_subsub_secgvalue set secg_function_parameter_value='12.5' where testing_master_aid=101 and secg_function_parameter_code='SelfDefineParameter01' ",
+                " update testing_master_line_question_subsub_secgvalue set secg_function_parameter_value='72.5' where testing_master_aid=101 and line_index=3 and line_index_sub=2 ",
+            }, new[]
+            {
+                " update testing_master_procudure_step set count_downtimer_selfdefine_parameter_code='' where testing_master_aid=101 and procudure_step=1 ",
+                " update testing_master_line_question_subsub_secgvalue set secg_function_parameter_value='10' where testing_master_aid=101 and secg_function_parameter_code='SelfDefineParameter01' ",
+                " update testing_master_line_question_subsub_secgvalue set secg_function_parameter_value='120' where testing_master_aid=101 and line_index=3 and line_index_sub=2 ",
+            }, () =>
+            {
+                Submit(0, 101, "radio2=3", "radio3=2", "radio4=100", "radio5=1");
+                ProcedureFormRun_eJet run = Application.OpenForms.OfType<ProcedureFormRun_eJet>().Single();
+                Assert.Equal("12", Get<TextBox>(run, "txt_timer").Text);
+                Assert.Equal(72, form.numBPM.Value);
+            });
+        }
+
+        [Fact]
+        public void TestingSequenceOfAStandardWithNoProceduresOpensNoWindow()
+        {
+            WithRows(new[] { " insert into testing_header values ('EMPTY', 'Empty', 'en-US', 3) " },
+                new[] { " delete from testing_header where testing_header_code='EMPTY' " }, () =>
+            {
+                ProcedureForm_eJet assistant = OpenAssistant2();
+                Get<ComboBox>(assistant, "comb_testing_header").SelectedIndex = 2;
+                Get<Button>(assistant, "btn_testing_sequence").PerformClick();
+                Assert.Empty(Application.OpenForms.OfType<ShowSetting>());
+            });
+        }
+
         [Fact]
         public void PacingProcedureCyclesItsPresetsOnItsLeadsThenKeepsTheChosenPacingOnLA()
         {

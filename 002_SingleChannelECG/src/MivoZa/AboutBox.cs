@@ -106,7 +106,7 @@ namespace MivoZa
                 return;
             }
 
-            OpenFileDialog dlg = new OpenFileDialog();
+            using OpenFileDialog dlg = new OpenFileDialog();
             dlg.Title = "Specify F/W BIN File";
             // "*.bin" only pre-fills the file name box; no Filter is set.
             dlg.FileName = "*.bin";
@@ -176,7 +176,7 @@ namespace MivoZa
             }
 
             // The dialog is modal, so the About box waits until the update dialog closes.
-            UpdateFWDlg dlgUpdate = new UpdateFWDlg();
+            using UpdateFWDlg dlgUpdate = new UpdateFWDlg();
             dlgUpdate.ShowDialog();
         }
 

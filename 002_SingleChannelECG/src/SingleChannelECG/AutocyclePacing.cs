@@ -384,11 +384,15 @@ namespace SingleChannelECG
         void NextSetting(object O, EventArgs E)
         {
 
-            // When every combination has been applied, the timer stops, output 0 is selected on
-            // the simulator, and the finish message is shown.
+            // When every combination has been applied, the timer stops, the selection is unlocked
+            // for a new run, output 0 is selected on the simulator, and the finish message is shown.
             if (TestsDone == TotalTests)									// finished all tests ?
             {
                 T1.Enabled = false;
+                panel1.Enabled = true;
+                ChangeInterval.Enabled = true;
+                Select_All.Enabled = true;
+                Clear_All.Enabled = true;
                 SECG.checkMainOutput[0].Checked = true;
                 SECG.Change();
                 UpdateTestsCompleteIndication();

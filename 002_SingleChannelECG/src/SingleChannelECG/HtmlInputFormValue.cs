@@ -386,9 +386,9 @@ namespace SingleChannelECG
  
                             sbret.Append("心率由80 bpm改变至120 bpm的响应时间");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='BPM_range_type' value='80_TO_120BPM' checked/><label for='radio1'>心率由80 bpm改变至120 bpm的响应时间</label> ");
+                            sbret.Append("<input type='radio' id='BPM_range_type1' name='BPM_range_type' value='80_TO_120BPM' checked/><label for='BPM_range_type1'>心率由80 bpm改变至120 bpm的响应时间</label> ");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='BPM_range_type' value='80_TO_40BPM' /><label for='radio1'>心率由80 bpm改变至40 bpm的响应时间</label> ");
+                            sbret.Append("<input type='radio' id='BPM_range_type2' name='BPM_range_type' value='80_TO_40BPM' /><label for='BPM_range_type2'>心率由80 bpm改变至40 bpm的响应时间</label> ");
 
                             break;
                         case "4":
@@ -397,17 +397,17 @@ namespace SingleChannelECG
                             sbret.Append("<br/>");
                             sbret.Append("请选择特殊波形:");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='specialwaveform' value='AAMI 4A - IEC B1' checked/><label for='radio1'>AAMI 4A - IEC B1</label> ");
+                            sbret.Append("<input type='radio' id='specialwaveform1' name='specialwaveform' value='AAMI 4A - IEC B1' checked/><label for='specialwaveform1'>AAMI 4A - IEC B1</label> ");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='specialwaveform' value='AAMI 4A - IEC B1 x2' /><label for='radio1'>AAMI 4A - IEC B1 x2</label> ");
+                            sbret.Append("<input type='radio' id='specialwaveform2' name='specialwaveform' value='AAMI 4A - IEC B1 x2' /><label for='specialwaveform2'>AAMI 4A - IEC B1 x2</label> ");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='specialwaveform' value='AAMI 4A - IEC B1 /2' /><label for='radio1'>AAMI 4A - IEC B1 /2</label> ");
+                            sbret.Append("<input type='radio' id='specialwaveform3' name='specialwaveform' value='AAMI 4A - IEC B1 /2' /><label for='specialwaveform3'>AAMI 4A - IEC B1 /2</label> ");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='specialwaveform' value='AAMI 4B - IEC B2' /><label for='radio1'>AAMI 4B - IEC B2</label> ");
+                            sbret.Append("<input type='radio' id='specialwaveform4' name='specialwaveform' value='AAMI 4B - IEC B2' /><label for='specialwaveform4'>AAMI 4B - IEC B2</label> ");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='specialwaveform' value='AAMI 4B - IEC B2 x2' /><label for='radio1'>AAMI 4B - IEC B2 x2</label> ");
+                            sbret.Append("<input type='radio' id='specialwaveform5' name='specialwaveform' value='AAMI 4B - IEC B2 x2' /><label for='specialwaveform5'>AAMI 4B - IEC B2 x2</label> ");
                             sbret.Append("<br/>");
-                            sbret.Append("<input type='radio' id='radio1' name='specialwaveform' value='AAMI 4B - IEC B2 /2' /><label for='radio1'>AAMI 4B - IEC B2 /2</label> ");
+                            sbret.Append("<input type='radio' id='specialwaveform6' name='specialwaveform' value='AAMI 4B - IEC B2 /2' /><label for='specialwaveform6'>AAMI 4B - IEC B2 /2</label> ");
                             sbret.Append("<br/>");
                             break;
                     }

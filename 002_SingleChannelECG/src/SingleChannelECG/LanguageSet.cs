@@ -13,7 +13,7 @@ namespace SingleChannelECG
         {
             string sLang = "en";
 
-            Microsoft.Win32.RegistryKey keySECG = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(c_sSECGKeyName);
+            using Microsoft.Win32.RegistryKey keySECG = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(c_sSECGKeyName);
             if (keySECG != null)
             {
                 object valSubDirectory = keySECG.GetValue(c_sLangValueName);

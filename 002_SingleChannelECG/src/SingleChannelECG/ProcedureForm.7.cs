@@ -625,7 +625,7 @@ namespace SingleChannelECG
     5) Output Triangular wave (0.5 mV, 10.4 Hz) and measure Vpp with Pass Criterion.
     6) Set DC Offset to 300 mV and wait for 30s; Measure Vpp with Pass Criterion.
     7) Set DC Offset to -300 mV and wait for 30s; Measure Vpp with Pass Criterion.
-    8) Change 0.5 mV in 2) to 1 / 2 / 6 mV and repeat 2) ~ 4).
+    8) Change 0.5 mV in 5) to 1 / 2 / 6 mV and repeat 5) ~ 7).
     9) Change RA to LA / LL / V1 to V6 and repeat 5) ~ 8).";
             }
 			// The form is shown modeless and returned so the caller can keep, reactivate or close
@@ -685,7 +685,7 @@ namespace SingleChannelECG
     5) Output Triangular wave (0.5 mV, 6.25 Hz) and measure Vpp with Pass Criterion.
     6) Set DC Offset to 300 mV and wait for 30s; Measure Vpp with Pass Criterion.
     7) Set DC Offset to -300 mV and wait for 30s; Measure Vpp with Pass Criterion.
-    8) Change 0.5 mV in 2) to 1 / 2 / 10 mV and repeat 2) ~ 4).
+    8) Change 0.5 mV in 5) to 1 / 2 / 10 mV and repeat 5) ~ 7).
     9) Change RA to LA / LL / V1 to V6 and repeat 5) ~ 8).
 ";
 			}

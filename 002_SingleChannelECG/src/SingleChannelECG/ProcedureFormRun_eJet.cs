@@ -302,9 +302,8 @@ namespace SingleChannelECG
             string count_downtimer_selfdefine_parameter_code = DBfunc.DBNull_str(myDv[0]["count_downtimer_selfdefine_parameter_code"], "");
             if (count_downtimer_selfdefine_parameter_code != "")
             {
-                // The decimal point is removed, not rounded, so a value printed as "12.5" becomes
-                // 125 seconds.
-                countdown_second = Convert.ToInt32(secgValueAssign.get_httpServer_current_secg_value(count_downtimer_selfdefine_parameter_code).ToString().Replace(".",""));
+                // The fraction is dropped, not rounded, so a value of 12.5 gives 12 seconds.
+                countdown_second = (int)secgValueAssign.get_httpServer_current_secg_value(count_downtimer_selfdefine_parameter_code);
             }
 
 
@@ -365,9 +364,10 @@ namespace SingleChannelECG
             }
             
             // A step without a timer applies its values at once. This call can move the label back
-            // when the step repeats.
+            // when the step repeats, so the label is read again after it.
             setting_new_httpserver_value_for_proceduer(current_procudure_step);
             m_Parent.set_secg_value_stanadard_form();
+            current_procudure_step = Convert.ToInt32(lbl_current_run_procudure_step.Text.ToString());
 
             if (general.IsNumeric(HttpServer.GoToProcedure))
             {
@@ -608,10 +608,10 @@ namespace SingleChannelECG
 
                 
 
-                // This check reads the step from the label, not from the parameter. It only runs
-                // inside this loop, so a step with no question rows for the current language never
-                // repeats.
-                if (check_if_repeat_this_procudure_step())
+                // This check reads the step from the label, not from the parameter. It runs once,
+                // after the last row has applied its values, so a step with no question rows for
+                // the current language never repeats.
+                if (i == myDv.Count - 1 && check_if_repeat_this_procudure_step())
                 {
                     string current_procudure_step_Str = lbl_current_run_procudure_step.Text.ToString();
                     DataView myDvPrn = DBfunc.db_getDV(" select * from testing_master_procudure_step "

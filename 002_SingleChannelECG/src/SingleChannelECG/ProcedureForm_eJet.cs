@@ -993,6 +993,7 @@ namespace SingleChannelECG
             int intFreqBPM = 60;
             if (general.IsNumeric(HttpServer.FrequencyBMP))
             {
+                HttpServer.FrequencyBMP = HttpServer.FrequencyBMP.Split(new char[] { '.' })[0];
                 intFreqBPM = Convert.ToInt32(HttpServer.FrequencyBMP);
             }
 
@@ -1514,6 +1515,11 @@ namespace SingleChannelECG
             form2.tboxSECGConfig.Size = m_sTestSeq2LineContentSize;
             form2.tboxSECGConfig.Location = m_sTestSeq2LineContentLoc;
 
+            // A standard with no procedures leaves nothing selected: the window is returned unshown.
+            if (comb_SelectTestMasterName.SelectedValue == null)
+            {
+                return form2;
+            }
             string testing_master_aid_str = comb_SelectTestMasterName.SelectedValue.ToString();
 
             // The id comes from the int Id column, so it is added without quotes.

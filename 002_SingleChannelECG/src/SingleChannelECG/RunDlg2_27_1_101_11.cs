@@ -124,11 +124,13 @@ namespace SingleChannelECG
             labelCountDown.Text = p_fDuration.ToString();
 
             // This is the Windows Forms timer, so ticks run on the UI thread and may touch
-            // controls directly. It is referenced only through its Tick handler.
+            // controls directly. It is referenced only through its Tick handler, and closing the
+            // dialog before the countdown ends disposes it.
             Timer timer = new Timer()
                               {Interval = 100};
             timer.Tick += TimerTick;
             timer.Enabled = true;
+            FormClosed += (sender, e) => timer.Dispose();
         }
 
         /// <summary>

@@ -207,7 +207,7 @@ namespace SingleChannelECG
             if (openFileDialog1.FileName == "")
                 return;//abort
 
-            if ((new FileInfo(openFileDialog1.FileName)).Extension == ".txt")
+            if ((new FileInfo(openFileDialog1.FileName)).Extension.ToLower() == ".txt")
             {
                 string[] stringLines = File.ReadAllLines(openFileDialog1.FileName);
                 try
@@ -250,7 +250,7 @@ namespace SingleChannelECG
                     return;
                 }
             }
-            if ((new FileInfo(openFileDialog1.FileName)).Extension == ".bin")
+            if ((new FileInfo(openFileDialog1.FileName)).Extension.ToLower() == ".bin")
             {
                 Byte[] data = File.ReadAllBytes(openFileDialog1.FileName);
                 // The .bin header is big-endian: bytes 0-1 hold the sample rate and bytes 2-5 the
@@ -276,7 +276,7 @@ namespace SingleChannelECG
                     SECG.ECGFile[i] = (Int16)(data[2 * i + 6] << 8 | data[2 * i + 7]);
                 PelbeNor.SECG40.LoadECGbin(openFileDialog1.FileName);
             }
-            if ((new FileInfo(openFileDialog1.FileName)).Extension == ".edf")
+            if ((new FileInfo(openFileDialog1.FileName)).Extension.ToLower() == ".edf")
             {
                 Cursor cur = Cursor.Current;
                 Cursor.Current = Cursors.WaitCursor;

@@ -95,7 +95,7 @@ namespace SingleChannelECG
             if (value.Trim() == "")
                 return (false);
             else
-                return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+                return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?(\d+[.]?\d*|[.]\d+)$");
         }
 
 
