@@ -1632,10 +1632,10 @@ namespace SingleChannelECG
             }
             catch (Exception E) {
                 string s = ("Write " + filename + " failed"); MessageBox.Show(E.ToString(), s);
+                F.Close();
+                return;
             }
 
-            // Reached even when writing fails, because the catch does not rethrow. The count
-            // message still shows afterwards.
             F.Close();
 
             MessageBox.Show("Total " + TotalTests.ToString() + " combinations exported");

@@ -30,7 +30,7 @@ namespace SingleChannelECG
 
             InitPhysionetDatabaseList();
 
-            StreamReader sr = new StreamReader(
+            using StreamReader sr = new StreamReader(
                     System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("SingleChannelECG.SpecialWaveFormsList.txt"));
 
             // Create array of 20 strings at most, assumes content won't break this int a bad way
@@ -377,7 +377,7 @@ namespace SingleChannelECG
                 s_Uri = physioNetWebUrl + sFile;
 
                 Uri url = new Uri(s_Uri);
-                System.Net.WebClient client = new System.Net.WebClient();
+                using System.Net.WebClient client = new System.Net.WebClient();
                 client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(client_DownloadFileCompleted);
                 client.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(client_DownloadProgressChanged);
 
