@@ -362,6 +362,7 @@ namespace SingleChannelECG
                         if (htmlpath.Length != 8530)
                         {
                             htmlpath = "Version Error 2481! Please contact System Administratot!";
+                            writer.WriteLine(htmlpath);
                             MessageBox.Show("Version Error 2481! Please contact System Administratot!");
                             return;
                         }
@@ -373,6 +374,7 @@ namespace SingleChannelECG
                         if (htmlpath.Length != 6394)
                         {
                             htmlpath = "Version Error 5683! Please contact System Administratot!";
+                            writer.WriteLine(htmlpath);
                             MessageBox.Show("Version Error 5683! Please contact System Administratot!");
                             return;
                         }

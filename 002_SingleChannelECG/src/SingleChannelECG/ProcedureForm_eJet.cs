@@ -1229,6 +1229,7 @@ namespace SingleChannelECG
                             aForm.Location = nNewPoint;
 
                             aForm.ShowDialog();
+                            aForm.Dispose();
                         }
 
                         //執行数据：201.7.9.2.9
@@ -1286,6 +1287,7 @@ namespace SingleChannelECG
                             aForm.Location = nNewPoint;
 
                             aForm.ShowDialog();
+                            aForm.Dispose();
                         }
 
                         //執行数据：201.7.9.2.9
@@ -1309,6 +1311,7 @@ namespace SingleChannelECG
                         aForm1.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
                         aForm1.Location = nNewPoint1;
                         aForm1.ShowDialog();
+                        aForm1.Dispose();
 
                         //執行数据：YY1079_4_2_8_1
                         SECGMainOutputEnable(MAIN_OUTPUT_SELECT.OFF);

@@ -372,7 +372,11 @@ namespace SingleChannelECG
                     {
                         Directory.CreateDirectory(sLocalDir);
                     }
-                    catch { return; }
+                    catch (System.Exception ex)
+                    {
+                        System.Windows.Forms.MessageBox.Show(sLocalDir + "\n\n" + ex.Message, "Create local folder failed");
+                        return;
+                    }
 
                 s_Uri = physioNetWebUrl + sFile;
 
