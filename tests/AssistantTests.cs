@@ -30,24 +30,6 @@ namespace SingleChannelECG.Tests
             owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { owner, EventArgs.Empty });
         }
 
-        /// <summary>
-        /// Runs act on the first open T (named typeName, if given) from inside a modal loop, which
-        /// is how a test reaches a dialog while ShowDialog blocks.
-        /// </summary>
-        static void WhenOpen<T>(Action<T> act, string typeName = null) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => typeName == null || f.GetType().Name == typeName);
-                if (form == null)
-                    return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
         ProcedureForm_eJet OpenAssistant2()
         {
             form.btnAssistant2.PerformClick();

@@ -45,6 +45,24 @@ namespace SingleChannelECG.Tests
             }
         }
 
+        /// <summary>
+        /// Runs act on the first open T (named typeName, if given) from inside a modal loop, which
+        /// is how a test reaches a dialog while ShowDialog blocks.
+        /// </summary>
+        protected static void WhenOpen<T>(Action<T> act, string typeName = null) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => typeName == null || f.GetType().Name == typeName);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
         protected string[] Calls(Action action)
         {
             File.WriteAllText(log, "");

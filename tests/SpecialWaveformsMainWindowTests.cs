@@ -92,18 +92,11 @@ namespace SingleChannelECG.Tests
             string file = Path.Combine(Path.GetTempPath(), "SINE.TXT");
             File.WriteAllLines(file, new[] { "500", "3", "0", "1000", "-1000" });
             SpecialWaveforms dlg = Open();
-            // Picks the file in the open-file dialog once it shows.
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            WhenOpen<Form>(files =>
             {
-                Form files = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (files == null)
-                    return;
-                timer.Dispose();
                 files.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
                 files.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-            };
-            timer.Start();
+            }, "DialogForm");
             string[] calls = Calls(() => dlg.Controls.OfType<Button>().First(b => b.Text == "Load ECG File").PerformClick());
 
             Assert.Equal(new[] { "LoadECGtxt " + file, "EnablePlayRawDataLoop 1", "SetOutputFunc 9" }, calls.Take(3));
