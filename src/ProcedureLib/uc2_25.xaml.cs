@@ -1277,7 +1277,7 @@ namespace ProcedureLib
             }
 
 
-            if ((string)((RadioButton)sender).Name == "rbtn4_107_2_DCOff0")
+            if (((RadioButton)sender).Name == "rbtn4_107_2_DCOff0")
             {
                 this.cboxCommonMode.IsEnabled = false;
             }
