@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace ProcedureLib
 {
     /// <summary>
-    /// Логика взаимодействия для Uc2_27.xaml
+    /// Interaction logic for uc2_27.xaml
     /// </summary>
     public partial class uc2_27 : UserControl
     {
