@@ -1,13 +1,10 @@
 namespace ProcedureLib
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Markup;
-    using System.Windows.Media.Animation;
 
-    public partial class uc2_27 : UserControl, IComponentConnector
+    public partial class uc2_27 : UserControl
     {
         /// <summary>
         /// Returns the label of the checked waveform button, or an empty string when none is

@@ -3,12 +3,11 @@ namespace ProcedureLib
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Markup;
 
     /// <summary>
     /// Interaction logic for uc2_27.xaml
     /// </summary>
-    public partial class uc2_27 : UserControl, IComponentConnector
+    public partial class uc2_27 : UserControl
     {
         /// <summary>
         /// Maps the clicked button's Name to the procedure it starts, so each case string must
