@@ -218,7 +218,7 @@ namespace ProcedureLib
 
         public Boolean Is1_102_Triangle()
         {
-            return (Boolean) (this.rbtn1_101_2_Triangle.IsChecked == true);
+            return (this.rbtn1_101_2_Triangle.IsChecked == true);
         }
 
         public LEAD_E Get1_101_2Lead()
@@ -309,7 +309,7 @@ namespace ProcedureLib
             if (this.rbtn067Hz.IsChecked == true) {
                 return 0.67;
             }
-            return (double) 40;
+            return 40.0;
         }
 
         public LEAD_E Get1_101_3Lead()
@@ -433,42 +433,41 @@ namespace ProcedureLib
         {
             if (this.rbtn_201_12_1_101_6_gain_stability_2p5.IsChecked == true)
             {
-                // The decimal constructor takes (lo, mid, hi, negative, scale), so 25 at scale 1
-                // is 2.5. The same 2.5 is the fallback when no button is checked.
-                return new decimal(25, 0, 0, false, 1);
+                // The same 2.5 is the fallback when no button is checked.
+                return 2.5m;
             }
             if (this.rbtn_201_12_1_101_6_gain_stability_5.IsChecked == true)
             {
-                return new decimal(5);
+                return 5m;
             }
             if (this.rbtn_201_12_1_101_6_gain_stability_10.IsChecked == true)
             {
-                return new decimal(10);
+                return 10m;
             }
             if (this.rbtn_201_12_1_101_6_gain_stability_20.IsChecked == true)
             {
-                return new decimal(20);
+                return 20m;
             }
             if (this.rbtn_201_12_1_101_6_gain_stability_40.IsChecked == true)
             {
-                return new decimal(40);
+                return 40m;
             }
             if (this.rbtn_201_12_1_101_6_gain_stability_50.IsChecked == true)
             {
-                return new decimal(50);
+                return 50m;
             }
-            return new decimal(25, 0, 0, false, 1);
+            return 2.5m;
         }
 
         public double Get1_101_8A1Freq() {
             if (this.rbtn1_101_8A1_ref5Hz.IsChecked == true) {
-                return (double) 5;
+                return 5.0;
             }
             // When neither 5 Hz nor 0.67 Hz is checked, the result is 40 Hz.
             if (this.rbtn1_101_8A1_dot67Hz.IsChecked == true) {
                 return 0.67;
             }
-            return (double) 40;
+            return 40.0;
         }
 
         public int Get1_101_8A2Pulse()
@@ -644,7 +643,7 @@ namespace ProcedureLib
         {
             if (this.rbtn1_101_12Pacing700_dot5.IsChecked == true)
             {
-                rdDuration = 5.0E-001;
+                rdDuration = 0.5;
                 return 700;
             }
             if (this.rbtn1_101_12Pacing700_2.IsChecked == true)
@@ -654,7 +653,7 @@ namespace ProcedureLib
             }
             if (this.rbtn1_101_12Pacing2_dot5.IsChecked == true)
             {
-                rdDuration = 5.0E-001;
+                rdDuration = 0.5;
                 return 2;
             }
             rdDuration = 2.0;
@@ -663,7 +662,7 @@ namespace ProcedureLib
 
         public double Get1_101_13PacingDuration() {
             if (this.rbtn1_101_13PacingDuration_2.IsChecked == true) {
-                return (double) 2;
+                return 2.0;
             }
             return 0.1;
         }
@@ -759,14 +758,13 @@ namespace ProcedureLib
         {
             if (this.rbtn1_101_14PAmpDot5.IsChecked == true)
             {
-                // 0.5f and 5f are exact in float, so widening them to double adds no rounding.
-                return (double) 0.5f;
+                return 0.5;
             }
             if (this.rbtn1_101_14PAmp2.IsChecked == true)
             {
                 return 2.0;
             }
-            return (double) 5f;
+            return 5.0;
         }
 
         public int Get1_101_14QRSDuration()
@@ -799,8 +797,7 @@ namespace ProcedureLib
             }
             if (this.rbtn1_101_15L_BPM29.IsChecked == true)
             {
-                // 0x1d is 29, matching the BPM29 button.
-                return 0x1d;
+                return 29;
             }
             if (this.rbtn1_101_15L_BPM30.IsChecked == true)
             {
@@ -814,11 +811,10 @@ namespace ProcedureLib
         public decimal Get1_101_15L_Twave() {
             if (this.chk_201_12_1_101_15_low_limit_adult.IsChecked == true)
             {
-                return (decimal) 0;
+                return 0m;
             }
-            // This is 2 at scale 1, which is 0.2. With the adult box checked the value is 0
-            // instead.
-            return new decimal(2, 0, 0, false, 1);
+            // With the adult box checked the value is 0 instead.
+            return 0.2m;
         }
 
         public int Get1_101_15L_QRS() {
@@ -865,9 +861,9 @@ namespace ProcedureLib
             }
             // Anything above 30000 is replaced with 3000, not capped at 30000. For example, input
             // 70000 with Adult selected gives 35150, which becomes 3000.
-            if (num2 > 0x7530)
+            if (num2 > 30000)
             {
-                num2 = 0xbb8;
+                num2 = 3000;
             }
             // This is the lower bound. A negative input can drive the average below zero: -400
             // with Adult gives -50, which becomes 3.
