@@ -132,24 +132,24 @@ namespace ProcedureLib
         /// </summary>
         public double Get1_101_1Amp(ref int percent)
         {
-            string str = "";
+            string sAmp = "";
             if (rbtn1_101_1_amp.IsChecked == true)
             {
-                str = rbtn1_101_1_amp.Content.ToString();
+                sAmp = rbtn1_101_1_amp.Content.ToString();
                 percent = 100;
             }
             else
             {
                 if (rbtn1_101_1_amp05.IsChecked == true)
                 {
-                    str = rbtn1_101_1_amp05.Content.ToString();
+                    sAmp = rbtn1_101_1_amp05.Content.ToString();
                     percent = 50;
                 }
                 else
                 {
                     if (rbtn1_101_1_amp02.IsChecked == true)
                     {
-                        str = rbtn1_101_1_amp02.Content.ToString();
+                        sAmp = rbtn1_101_1_amp02.Content.ToString();
                         percent = 20;
                     }
                     else
@@ -158,7 +158,7 @@ namespace ProcedureLib
                         {
                             return -2.0;
                         }
-                        str = rbtn1_101_1_amp01.Content.ToString();
+                        sAmp = rbtn1_101_1_amp01.Content.ToString();
                         percent = 10;
                     }
                 }
@@ -169,7 +169,7 @@ namespace ProcedureLib
                 // two-character unit: "1.0mV" parses as 1.0. Labels shorter than two characters,
                 // or with a non-numeric remainder, fall into the catch. Double.Parse uses the
                 // current culture, so the decimal separator depends on the machine's locale.
-                return Double.Parse(str.Substring(0, (str.Length - 2)));
+                return Double.Parse(sAmp.Substring(0, (sAmp.Length - 2)));
             }
             catch
             {
@@ -193,10 +193,10 @@ namespace ProcedureLib
         {
             // Same parsing rule as Get1_101_1Amp: the last two characters are removed, and
             // anything unparsable returns 0.0.
-            string str = this.txtBlk101_2_Vpv_2.Text;
+            string sAmp = this.txtBlk101_2_Vpv_2.Text;
             try
             {
-                return Double.Parse(str.Substring(0, (str.Length - 2)));
+                return Double.Parse(sAmp.Substring(0, (sAmp.Length - 2)));
             }
             catch
             {
@@ -279,10 +279,10 @@ namespace ProcedureLib
         public double Get1_101_3Amp()
         {
             // Same two-character suffix rule as Get1_101_2Amp. Unparsable text returns 0.0.
-            string str = this.txtBlk101_3_Vpv_2.Text;
+            string sAmp = this.txtBlk101_3_Vpv_2.Text;
             try
             {
-                return Double.Parse(str.Substring(0, (str.Length - 2)));
+                return Double.Parse(sAmp.Substring(0, (sAmp.Length - 2)));
             }
             catch
             {
@@ -574,22 +574,22 @@ namespace ProcedureLib
 
         public float Get1_101_11Duration()
         {
-            float num = 3f;
+            float duration = 3f;
             try
             {
                 // The parse uses the current culture. A failure falls back to 3 seconds.
-                num = Single.Parse(this.txt_duration_201_12_1_101_11.Text);
+                duration = Single.Parse(this.txt_duration_201_12_1_101_11.Text);
             }
             catch
             {
-                num = 3f;
+                duration = 3f;
             }
             // Only values from 1 to 3 inclusive are kept. For example, 0.5 or 4 becomes 3.
-            if ((num < 1f) || (num > 3f))
+            if ((duration < 1f) || (duration > 3f))
             {
-                num = 3f;
+                duration = 3f;
             }
-            return num;
+            return duration;
         }
 
         public LEAD_E Get1_101_12Lead()
@@ -836,40 +836,40 @@ namespace ProcedureLib
 
         public int Get1_101_15U_BPM()
         {
-            int num = 0;
+            int inputBpm = 0;
             try
             {
                 // If the text is not a valid integer or overflows Int32, the exception is
-                // swallowed and num stays 0. Adult then yields 150 and Neonatal yields 175.
-                num = Convert.ToInt32(this.txt_1_101_15U_Input_BPM.Text.ToString());
+                // swallowed and inputBpm stays 0. Adult then yields 150 and Neonatal yields 175.
+                inputBpm = Convert.ToInt32(this.txt_1_101_15U_Input_BPM.Text.ToString());
             }
             catch
             {
             }
-            // If neither Adult nor Neonatal is checked, num2 stays 0 and the lower bound below
+            // If neither Adult nor Neonatal is checked, bpm stays 0 and the lower bound below
             // raises it to 3.
-            int num2 = 0;
+            int bpm = 0;
             if (this.rbtn1_101_15U_Adult.IsChecked == true)
             {
                 // The sum is halved in integer arithmetic before Math.Round sees it, so odd sums
                 // are truncated. With input 61 and Adult selected, 361 / 2 gives 180, not 181.
-                num2 = (int) Math.Round((double) ((300 + num) / 2), 0);
+                bpm = (int) Math.Round((double) ((300 + inputBpm) / 2), 0);
             }
             if (this.rbtn1_101_15U_Neonatal.IsChecked == true)
             {
-                num2 = (int) Math.Round((double) ((350 + num) / 2), 0);
+                bpm = (int) Math.Round((double) ((350 + inputBpm) / 2), 0);
             }
             // Anything above 30000 is replaced with 3000, not capped at 30000. For example, input
             // 70000 with Adult selected gives 35150, which becomes 3000.
-            if (num2 > 30000)
+            if (bpm > 30000)
             {
-                num2 = 3000;
+                bpm = 3000;
             }
             // This is the lower bound. A negative input can drive the average below zero: -400
             // with Adult gives -50, which becomes 3.
-            if (num2 < 3)
+            if (bpm < 3)
             {
-                num2 = 3;
+                bpm = 3;
             }
             // The fixed 300 and 350 overrides are tested after the computed value is clamped. They
             // need the patient-type button checked and the matching panel visible. The option
@@ -882,7 +882,7 @@ namespace ProcedureLib
             {
                 return 350;
             }
-            return num2;
+            return bpm;
         }
 
         public int Get1_101_15U_BPM_300_or_350()
