@@ -308,8 +308,7 @@ namespace ProcedureLib
                 // two-character suffix gives 12.5. Text shorter than two characters makes
                 // Substring throw, and that case, like any text that is not a number, is caught
                 // and returns 0.
-                double amp = double.Parse(sAmp.Substring(0, sAmp.Length - 2));
-                return amp;
+                return double.Parse(sAmp.Substring(0, sAmp.Length - 2));
             }
             catch
             {
@@ -321,7 +320,7 @@ namespace ProcedureLib
         {
             // The full-scale box must hold an integer or int.Parse throws. The result is one tenth
             // of it, e.g. 10 gives 1.0 and 25 gives 2.5.
-            return (double)(int.Parse(this.txtBoxFullScale101_16.Text) * 0.1);
+            return int.Parse(this.txtBoxFullScale101_16.Text) * 0.1;
         }
 
         public void Set1_101_16_TestAmp(double dValue)
@@ -343,7 +342,7 @@ namespace ProcedureLib
         {
             // Only whole numbers are accepted because the text goes through int.Parse. Text such
             // as "0.5" throws instead of being read as a fraction.
-            return (double)(int.Parse(this.txtBox101_16_Freq.Text));
+            return int.Parse(this.txtBox101_16_Freq.Text);
         }
 
         /// <summary>

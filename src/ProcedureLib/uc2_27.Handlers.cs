@@ -368,7 +368,7 @@ namespace ProcedureLib
             // decimals.
             if (fullValue != 0 && fullValue <= 125)
             {
-                this.txtBlk101_2_Vpv.Text = String.Format("{0:0.##}", ((double)fullValue) * 0.08) + "mV";
+                this.txtBlk101_2_Vpv.Text = String.Format("{0:0.##}", fullValue * 0.08) + "mV";
                 this.btnTEST_1_101_2.IsEnabled = true;
             }
             else
@@ -480,7 +480,7 @@ namespace ProcedureLib
             // reported here, before the derived amplitude reaches its own 10 mV check.
             if (fullValue != 0 && fullValue <= 125)
             {
-                this.txtBlk101_3_Vpv.Text = String.Format("{0:0.##}", ((double)fullValue) * 0.08) + "mV";
+                this.txtBlk101_3_Vpv.Text = String.Format("{0:0.##}", fullValue * 0.08) + "mV";
                 this.btnTEST_1_101_3.IsEnabled = true;
             }
             else
@@ -708,7 +708,7 @@ namespace ProcedureLib
             }
             if (fullValue != 0 && fullValue <= 100)
             {
-                this.txtBlk101_16_Vpv.Text = String.Format("{0:0.##}", ((double)fullValue) * 0.1) + "mV";
+                this.txtBlk101_16_Vpv.Text = String.Format("{0:0.##}", fullValue * 0.1) + "mV";
                 this.btnTEST_1_101_16.IsEnabled = true;
             }
             else
