@@ -330,7 +330,7 @@ namespace SingleChannelECG
             formSECG.numPacingDuration.Value = decimalPacingDuration;
             formSECG.numTWaveAmplitude.Value = decimalTWaveAmplitude;
             formSECG.numPacingOvershootTimeConstant.Value = intPacingOverShootTC;
-            formSECG.numPacingRate.Value = (decimal)intPacingRate;
+            formSECG.numPacingRate.Value = intPacingRate;
 
             formSECG.PacingSinglePulse.Checked = bSinglePulse;
             formSECG.PacingDouble150ms.Checked = bDoublePulse150ms;
