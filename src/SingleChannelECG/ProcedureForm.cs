@@ -202,9 +202,9 @@ namespace SingleChannelECG
             }
 
             formSECG.SelectedSpecialWaveform.Text = strSpecialWaveform;
-            // Output 8 selects special-waveform output. It is set after SpecialWaveFormNo and
-            // SpecialWaveForm so that Change() sees the new waveform.
-            formSECG.checkMainOutput[8].Select();
+            // The special-waveform output is selected after SpecialWaveFormNo and SpecialWaveForm,
+            // so that Change() sees the new waveform.
+            formSECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Select();
 
             formSECG.Change();
         }
