@@ -25,7 +25,7 @@ namespace SingleChannelECG
             #region Setting
 
             //sine wave 0.25mV 10Hz
-            SetParameter((decimal)0.25, new decimal(10), 600);
+            SetParameter(0.25M, 10, 600);
 
             #region TestSeq:Freq. scan output
             // With the scan off, the plain 10 Hz reference sine is enabled instead, so the same
@@ -37,7 +37,7 @@ namespace SingleChannelECG
                 // dialog below. Changing one pair without the other leaves the dialog showing
                 // limits the simulator is not sweeping. The last argument, 10, matches the
                 // 10-second scan period given in the method C instructions.
-                FreqScan(true, new decimal(100), new decimal(150), new decimal(10));
+                FreqScan(true, 100, 150, 10);
             }
             else
             {
@@ -89,7 +89,7 @@ namespace SingleChannelECG
             #region Setting
             //sine wave 0.5mV 10Hz
 
-            SetParameter((decimal)0.5, new decimal(10), 600);
+            SetParameter(0.5M, 10, 600);
 
             #region TestSeq:Freq. scan output
             // This follows the same pattern as method C, using its own scan flag. The scan covers
@@ -99,7 +99,7 @@ namespace SingleChannelECG
             {
                 // These start and stop values (150 Hz, 500 Hz) must stay equal to the 150d and
                 // 500d passed to the dialog below.
-                FreqScan(true, new decimal(150), new decimal(500), new decimal(10));
+                FreqScan(true, 150, 500, 10);
             }
             else
             {
@@ -145,7 +145,7 @@ namespace SingleChannelECG
 
             #region Setting
             //1.5mV 1Hz
-            SetParameter((decimal)1.5, new decimal(1), 60);
+            SetParameter(1.5M, 1, 60);
 
             // The pulse width is read once and used twice. It programs the simulator and is also
             // passed to the dialog, so both show the same value.
@@ -185,7 +185,7 @@ namespace SingleChannelECG
 
             #region Setting
             // A 3 mV rectangle pulse at 1 Hz; 1 × 60 gives the 60.
-            SetParameter((decimal)3, new decimal(1), 60);
+            SetParameter(3, 1, 60);
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.RECTANGLE_PULSE);
             #endregion
 
@@ -273,7 +273,7 @@ namespace SingleChannelECG
             // This test always uses lead I; there is no lead choice from the user control.
             SECGOOutputLeadSelect(LEAD_E.RA);
             // 25 Hz written as 25 * 60 = 1500 keeps the frequency × 60 rule visible.
-            SetParameter((decimal)0.50, 25, 25 * 60);
+            SetParameter(0.5M, 25, 25 * 60);
 
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE);
 
@@ -332,7 +332,7 @@ namespace SingleChannelECG
             if (!isWithoutVref)
             {
                 // The fixed pace parameters are applied before the sine output is enabled.
-                PaceSetting(100, 250, 2, (decimal)0.2, 0, 100, false);
+                PaceSetting(100, 250, 2, 0.2M, 0, 100, false);
             }
             
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.SINE);
@@ -364,13 +364,13 @@ namespace SingleChannelECG
             bool isWithoutVref = uc2_25Procedure.Is4_109B_Vref();
             // When the flag is false, the amplitude is 0 mV and only the pace settings shape the
             // signal. 1.67 Hz × 60 ≈ 100, hence the 100.
-            SetParameter(isWithoutVref ? (decimal)2 : (decimal)0, (decimal)1.67,100);
+            SetParameter(isWithoutVref ? 2 : 0, 1.67M,100);
 
             if (!isWithoutVref)
             {
                 // These pace parameters differ from the 109A ones in their second and third
                 // values.
-                PaceSetting(100, 2, (decimal)0.5, (decimal)0.2, 0, 100, false);
+                PaceSetting(100, 2, 0.5M, 0.2M, 0, 100, false);
             }
 
             // The rectangle-pulse output is enabled last, after the amplitude and pacing are both
