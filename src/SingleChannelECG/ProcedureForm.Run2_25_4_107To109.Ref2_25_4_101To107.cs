@@ -152,7 +152,7 @@ namespace SingleChannelECG
             iPulseWidth = uc2_25Procedure.Get4_107_1_1_1EPulseWidth();
             // The pulse width is set before the triangle-pulse output is enabled, so the first
             // pulse already has the chosen width.
-            PulseWidth((decimal)iPulseWidth);
+            PulseWidth(iPulseWidth);
             SECGMainOutputEnable(MAIN_OUTPUT_SELECT.TRIANGLE_PULSE);
             #endregion
 
