@@ -325,11 +325,11 @@ namespace SingleChannelECG
             SECGOOutputLeadSelect(eSingleChLead);
             // 40 Hz × 60 gives 2400.
             SetParameter(1, 40, 2400);
-            // without vref
-            bool isWithoutVref = uc2_25Procedure.Is4_109A_Vref();
+            // true: measure Vref, false: pacing
+            bool isVref = uc2_25Procedure.Is4_109A_Vref();
             // Pacing is configured only when the flag is false. When it is true, the sine runs
             // with no pace settings beyond the defaults from the reset.
-            if (!isWithoutVref)
+            if (!isVref)
             {
                 // The fixed pace parameters are applied before the sine output is enabled.
                 PaceSetting(100, 250, 2, 0.2M, 0, 100, false);
@@ -339,7 +339,7 @@ namespace SingleChannelECG
             RunDlg2_25_4_109A runDlg = new RunDlg2_25_4_109A(
                 this,
                 eSingleChLead,
-                isWithoutVref,
+                isVref,
                 DISPLAY.D10MM);
             Point formLoc = formSECG.Location;
             formLoc.Y = 35;
@@ -361,12 +361,12 @@ namespace SingleChannelECG
             SECGOOutputLeadSelect(eSingleChLead);
             
             // This flag picks both the amplitude below and whether pacing is set.
-            bool isWithoutVref = uc2_25Procedure.Is4_109B_Vref();
+            bool isVref = uc2_25Procedure.Is4_109B_Vref();
             // When the flag is false, the amplitude is 0 mV and only the pace settings shape the
             // signal. 1.67 Hz × 60 ≈ 100, hence the 100.
-            SetParameter(isWithoutVref ? 2 : 0, 1.67M,100);
+            SetParameter(isVref ? 2 : 0, 1.67M,100);
 
-            if (!isWithoutVref)
+            if (!isVref)
             {
                 // These pace parameters differ from the 109A ones in their second and third
                 // values.
@@ -379,7 +379,7 @@ namespace SingleChannelECG
             RunDlg2_25_4_109B runDlg = new RunDlg2_25_4_109B(
                 this,
                 eSingleChLead,
-                isWithoutVref,
+                isVref,
                 DISPLAY.D10MM);
 
             Point formLoc = formSECG.Location;
