@@ -293,7 +293,7 @@ namespace SingleChannelECG
 
       // The QRS duration takes the first PaceSetting argument and pacing amplitude is 0, so only
       // the ECG waveform is driven.
-      this.PaceSetting((decimal)iQRS, 0, 2.0M, 0.2M, 0M, 60M, true);
+      this.PaceSetting(iQRS, 0, 2.0M, 0.2M, 0M, 60M, true);
 
 
       this.SECGMainOutputEnable(MAIN_OUTPUT_SELECT.ECG_2_27);
