@@ -421,7 +421,7 @@ namespace SingleChannelECG
             DataTable dtbox = new DataTable();
             dtbox.Columns.Add(new DataColumn("Display", typeof(string)));
             dtbox.Columns.Add(new DataColumn("Id", typeof(string)));
-            comb_testing_header.DataSource = (object)dtbox; 
+            comb_testing_header.DataSource = dtbox; 
             comb_testing_header.DisplayMember = "Display";  
             comb_testing_header.ValueMember = "Id";
             string SQLcommand = " select *  from testing_header  where language_code='" + sql_text(language_code) +"' order by sequence ";
@@ -464,7 +464,7 @@ namespace SingleChannelECG
             {
                 // The list is bound before the rows are added; rows added to the bound table still
                 // appear in it.
-                comb_SelectTestMasterName.DataSource = (object)dtbox;
+                comb_SelectTestMasterName.DataSource = dtbox;
                 comb_SelectTestMasterName.DisplayMember = "Display";
                 comb_SelectTestMasterName.ValueMember = "Id";
             } 
@@ -482,7 +482,7 @@ namespace SingleChannelECG
             }
             else
             {
-                comb_SelectTestMasterName.DataSource = (object)null;
+                comb_SelectTestMasterName.DataSource = null;
                 comb_SelectTestMasterName.SelectedIndex = -1;
                 comb_SelectTestMasterName.Items.Clear();
                 webrowser_select_variable.DocumentText = "";
@@ -935,8 +935,8 @@ namespace SingleChannelECG
 
 
             //m2:201.7.9.2.15(b)
-            DynamicTestSetting(Linearity_and_Dynamic_Range_Test_Checked, (decimal)dLinearity_and_Dynamic_Range_Test_Amplitude,
-                (decimal)dLinearity_and_Dynamic_Range_Test_Frequency);
+            DynamicTestSetting(Linearity_and_Dynamic_Range_Test_Checked, dLinearity_and_Dynamic_Range_Test_Amplitude,
+                dLinearity_and_Dynamic_Range_Test_Frequency);
 
             //m2:201.7.9.2.15(a)
             bool bScanEnable = false;
