@@ -1464,10 +1464,9 @@ namespace SingleChannelECG
                 {//en-US
                     formSECG.SelectedSpecialWaveform.Text = "JJG Hysteresis Signal";
                 }
-                // Index 8 of checkMainOutput is the SPECIAL output. The same fixed index is used
-                // in every special-waveform path, so it must follow the order of that control
-                // array.
-                formSECG.checkMainOutput[8].Checked = true; //SPECIAL
+                // checkMainOutput follows the order of MAIN_OUTPUT_SELECT, as in
+                // SECGMainOutputEnable, so the enum value picks the SPECIAL output.
+                formSECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
                 formSECG.Change();
                 return;
             }
@@ -1498,7 +1497,7 @@ namespace SingleChannelECG
                 formSECG.SpecialWaveForm = "IEC251W";
             }
             formSECG.SelectedSpecialWaveform.Text = strSpecialWaveform;
-            formSECG.checkMainOutput[8].Select();//SPECIAL
+            formSECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Select();
             formSECG.Change();
         }
 
@@ -1506,7 +1505,7 @@ namespace SingleChannelECG
         {
             formSECG.SpecialWaveForm = "YY1079_600Ramp";
             formSECG.SelectedSpecialWaveform.Text = "YY1079 600mV Ramp";
-            formSECG.checkMainOutput[8].Checked = true; //SPECIAL
+            formSECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
             formSECG.Change();
         }
         ShowSetting show_testing_sequence()
