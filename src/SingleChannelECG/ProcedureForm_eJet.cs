@@ -1179,8 +1179,8 @@ namespace SingleChannelECG
                         DialogResult = true;
 
                         set_to_initail_value();
-                        LEAD_E e1 = LEAD_E.LA;
-                        SECGOOutputLeadSelect(e1);
+                        LEAD_E lead = LEAD_E.LA;
+                        SECGOOutputLeadSelect(lead);
                         SetParameter(1, 1, 80);
                         SetParameterPacing(
                             100,
@@ -1241,8 +1241,8 @@ namespace SingleChannelECG
                         DialogResult = true;
 
                         set_to_initail_value();
-                        e1 = LEAD_E.LA;
-                        SECGOOutputLeadSelect(e1);
+                        lead = LEAD_E.LA;
+                        SECGOOutputLeadSelect(lead);
                         SetParameter(1, 1, 80);
                         SetParameterPacing(
                             100,
@@ -1510,17 +1510,17 @@ namespace SingleChannelECG
         }
         ShowSetting show_testing_sequence()
         { 
-            ShowSetting form2 = new ShowSetting(this);
+            ShowSetting testSeqForm = new ShowSetting(this);
             // The title box is 45 high at Y 1, so the content box at Y 46 starts just below it.
-            form2.tboxSECGConfigTitle.Size = m_sTestSeq2LineTitleSize;
-            form2.tboxSECGConfigTitle.Location = m_sTestSeq2LineTitleLoc;
-            form2.tboxSECGConfig.Size = m_sTestSeq2LineContentSize;
-            form2.tboxSECGConfig.Location = m_sTestSeq2LineContentLoc;
+            testSeqForm.tboxSECGConfigTitle.Size = m_sTestSeq2LineTitleSize;
+            testSeqForm.tboxSECGConfigTitle.Location = m_sTestSeq2LineTitleLoc;
+            testSeqForm.tboxSECGConfig.Size = m_sTestSeq2LineContentSize;
+            testSeqForm.tboxSECGConfig.Location = m_sTestSeq2LineContentLoc;
 
             // A standard with no procedures leaves nothing selected: the window is returned unshown.
             if (comb_SelectTestMasterName.SelectedValue == null)
             {
-                return form2;
+                return testSeqForm;
             }
             string testing_master_aid_str = comb_SelectTestMasterName.SelectedValue.ToString();
 
@@ -1531,18 +1531,18 @@ namespace SingleChannelECG
             {
                 // With no matching row, the window is returned unshown, and the caller still
                 // stores it.
-                return form2;
+                return testSeqForm;
             }
 
-            form2.tboxSECGConfigTitle.Text = DBfunc.DBNull_str(DV[0]["testing_name"]);
+            testSeqForm.tboxSECGConfigTitle.Text = DBfunc.DBNull_str(DV[0]["testing_name"]);
             string strTestSeq = DBfunc.DBNull_str(DV[0]["testing_sequence"]);
             // A multiline TextBox breaks lines only at "\r\n", so a bare "\n" from the database is
             // converted.
             strTestSeq = strTestSeq.Replace("\n", "\r\n");
-            form2.tboxSECGConfig.Text = strTestSeq + "\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n";
+            testSeqForm.tboxSECGConfig.Text = strTestSeq + "\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n";
 
-            form2.Show();
-            return form2;
+            testSeqForm.Show();
+            return testSeqForm;
         }
         void btn_testing_sequence_Click(object sender, EventArgs e)
         {
