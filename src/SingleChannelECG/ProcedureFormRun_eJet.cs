@@ -461,13 +461,13 @@ namespace SingleChannelECG
             // With Interval 1000 this runs once a second. After the count reaches 0, one more tick
             // is needed to advance, so a 10-second countdown takes 11 ticks. With a beep threshold
             // of 3 it beeps as the count reaches 3, 2, 1 and 0. A threshold of 0 means no beep.
-            int cint = Convert.ToInt32(txt_timer.Text.ToString());
-            if (cint > 0)
+            int countdown_second = Convert.ToInt32(txt_timer.Text.ToString());
+            if (countdown_second > 0)
             {
-                cint--;
-                txt_timer.Text = cint.ToString();
-                int volume_sound = Convert.ToInt32(lbl_sound_beep_time_second.Text.ToString());
-                if (cint <= volume_sound && volume_sound > 0)
+                countdown_second--;
+                txt_timer.Text = countdown_second.ToString();
+                int sound_beep_time_second = Convert.ToInt32(lbl_sound_beep_time_second.Text.ToString());
+                if (countdown_second <= sound_beep_time_second && sound_beep_time_second > 0)
                 {
                     SystemSounds.Beep.Play();
                 }
@@ -656,9 +656,9 @@ namespace SingleChannelECG
 
         private void timer_countup1_Tick(object sender, System.EventArgs e)
         {
-            int cint = Convert.ToInt32(txt_timerup1.Text.ToString());
-            cint++;
-            txt_timerup1.Text = cint.ToString();
+            int countup_second = Convert.ToInt32(txt_timerup1.Text.ToString());
+            countup_second++;
+            txt_timerup1.Text = countup_second.ToString();
         }
 
         private void btn_stop_timer_countup1_Click(object sender, EventArgs e)
@@ -764,9 +764,9 @@ namespace SingleChannelECG
 
         private void timer_CountUpTimerAndClickToGoProcedure_Tick(object sender, EventArgs e)
         {
-            int cint = Convert.ToInt32(txt_timerup2.Text.ToString());
-            cint++;
-            txt_timerup2.Text = cint.ToString();
+            int countup_second = Convert.ToInt32(txt_timerup2.Text.ToString());
+            countup_second++;
+            txt_timerup2.Text = countup_second.ToString();
         }
 
         protected override void Dispose(bool disposing)
