@@ -16,10 +16,10 @@ namespace SingleChannelECG
             using Microsoft.Win32.RegistryKey keySECG = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(c_sSECGKeyName);
             if (keySECG != null)
             {
-                object valSubDirectory = keySECG.GetValue(c_sLangValueName);
-                if (valSubDirectory != null)
+                object valLang = keySECG.GetValue(c_sLangValueName);
+                if (valLang != null)
                 {
-                    string sRegLang = valSubDirectory.ToString();
+                    string sRegLang = valLang.ToString();
                     if (sRegLang == "zh-Hans" || sRegLang == "zh-Hant")
                     {
                         sLang = sRegLang;
