@@ -47,9 +47,7 @@ namespace SingleChannelECG
         public static string DataFolder()
         {
 
-                string modepath = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MivoZa\SECG\data";
-
-                return modepath;
+                return System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MivoZa\SECG\data";
 
         }
 
