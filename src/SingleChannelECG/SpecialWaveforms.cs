@@ -123,7 +123,7 @@ namespace SingleChannelECG
             SECG.SelectedSpecialWaveform.Text = (new FileInfo(openFileDialog1.FileName)).Name;
             // When output 8 is already checked, the samples are applied here; otherwise they
             // play once it is chosen.
-            if (SECG.checkMainOutput[8].Checked)
+            if (SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked)
                 SECG.OutputSignalChanged();
             Close();
         }
@@ -337,16 +337,16 @@ namespace SingleChannelECG
                 SECG.SpecialWaveForm = "ECGFile";
                 SECG.SelectedSpecialWaveform.Text = (new FileInfo(openFileDialog1.FileName)).Name;
                 SECG.SetPlayRawDataEnableLoop();
-                SECG.checkMainOutput[8].Tag = PelbeNor.OutputFunction.Output_ECG_File;
+                SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Tag = PelbeNor.OutputFunction.Output_ECG_File;
                 // When output 8 is already checked, the output function is set and the change is
                 // announced here; otherwise the output is just checked.
-                if (SECG.checkMainOutput[8].Checked)
+                if (SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked)
                 {
                     PelbeNor.SECG40.SetOutputFunc(PelbeNor.OutputFunction.Output_ECG_File);
                     SECG.OutputSignalChanged();
                 }
                 else
-                    SECG.checkMainOutput[8].Checked = true;
+                    SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
             }
             Close();
         }
@@ -472,14 +472,14 @@ namespace SingleChannelECG
             SECG.SpecialWaveForm = "ECGFile";
             SECG.SelectedSpecialWaveform.Text = edfFilePath;
             PelbeNor.SECG40.LoadECGedf(edfLocalFile, index);
-            SECG.checkMainOutput[8].Tag = PelbeNor.OutputFunction.Output_ECG_File;
-            if (SECG.checkMainOutput[8].Checked)
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Tag = PelbeNor.OutputFunction.Output_ECG_File;
+            if (SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked)
             {
                 PelbeNor.SECG40.SetOutputFunc(PelbeNor.OutputFunction.Output_ECG_File);
                 SECG.OutputSignalChanged();
             }
             else
-                SECG.checkMainOutput[8].Checked = true;
+                SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
             Close();
         }
 
@@ -505,7 +505,7 @@ namespace SingleChannelECG
             }
 
             SECG.SelectedSpecialWaveform.Text = btnSpecialWaveform[selectedIndex].Text;
-            SECG.checkMainOutput[8].Checked = true;
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
             SECG.Change();
             Close();                        
         }
@@ -523,7 +523,7 @@ namespace SingleChannelECG
                 SECG.SelectedSpecialWaveform.Text = "JJG滯後測試信號";
             else
                 SECG.SelectedSpecialWaveform.Text = "JJG Hysteresis Signal";
-            SECG.checkMainOutput[8].Checked = true;
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
             SECG.Change();
             Close();  
         }
@@ -533,7 +533,7 @@ namespace SingleChannelECG
             SECG.Reset(false);
             SECG.SpecialWaveForm = "YY1079_600Ramp";
             SECG.SelectedSpecialWaveform.Text = "YY1079 600mV Ramp";
-            SECG.checkMainOutput[8].Checked = true;
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.SPECIAL].Checked = true;
             SECG.Change();
             Close();  
         }
