@@ -372,7 +372,7 @@ namespace SingleChannelECG
             SECG.numAmplitude.Value = 1;
             
 
-            SECG.checkMainOutput[7].Checked = true;
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.ECG_2_27].Checked = true;
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace SingleChannelECG
                 ChangeInterval.Enabled = true;
                 Select_All.Enabled = true;
                 Clear_All.Enabled = true;
-                SECG.checkMainOutput[0].Checked = true;
+                SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.OFF].Checked = true;
                 SECG.Change();
                 UpdateTestsCompleteIndication();
                 if (Thread.CurrentThread.CurrentUICulture.Name == "zh-Hans")
@@ -1071,7 +1071,7 @@ namespace SingleChannelECG
         {
             T1.Stop();
             //Reset Main Screen to blank, as it was on first opening.
-            SECG.checkMainOutput[0].Checked = true;
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.OFF].Checked = true;
             SECG.numPacingAmplitude.Value = 0;
             SECG.Change();
             Close();
@@ -1538,7 +1538,7 @@ namespace SingleChannelECG
                 }
             }
             backupPacingAmp = (double)SECG.numPacingAmplitude.Value;
-            SECG.checkMainOutput[0].Checked = true;
+            SECG.checkMainOutput[(int)MAIN_OUTPUT_SELECT.OFF].Checked = true;
             SECG.numPacingAmplitude.Value = 0;
             SECG.Change();
             TestStop.Enabled = false;
