@@ -468,7 +468,7 @@ namespace SingleChannelECG
                 SECG.ECGFile[i] = list[i];
             // The sample rate is samples per data record divided by record duration, e.g. 2500
             // samples in a 10 s record give 250 Hz.
-            SECG.ECGFileFreq = (double)sig.NumberOfSamplesPerDataRecord / (double)edfFileInput.Header.DurationOfDataRecordInSeconds;
+            SECG.ECGFileFreq = (double)sig.NumberOfSamplesPerDataRecord / edfFileInput.Header.DurationOfDataRecordInSeconds;
             SECG.SpecialWaveForm = "ECGFile";
             SECG.SelectedSpecialWaveform.Text = edfFilePath;
             PelbeNor.SECG40.LoadECGedf(edfLocalFile, index);
