@@ -66,34 +66,34 @@ namespace SingleChannelECG
                 btn.Click += onSpecialWaveformClick;
             }
 
-            Button btn2 = new Button();
-            this.Controls.Add(btn2);
+            Button btnJJGHysteresis = new Button();
+            this.Controls.Add(btnJJGHysteresis);
             // The two extra buttons sit two and three rows below the last list button, so the list
             // needs at least one line.
             Point p = btnSpecialWaveform[i - 1].Location;
             p.Y += 48;
-            btn2.Location = p;
-            btn2.Width = btnSpecialWaveform[i - 1].Width;
+            btnJJGHysteresis.Location = p;
+            btnJJGHysteresis.Width = btnSpecialWaveform[i - 1].Width;
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name == "zh-Hans")
-                btn2.Text = "JJG滞后测试信号";
+                btnJJGHysteresis.Text = "JJG滞后测试信号";
             else if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name == "zh-Hant")
-                btn2.Text = "JJG滯後測試信號";
+                btnJJGHysteresis.Text = "JJG滯後測試信號";
             else
-                btn2.Text = "JJG Hysteresis Test Signal";
-            btn2.BackColor = Color.White;
-            btn2.Click += onJJGHysteresisSignalClick;
+                btnJJGHysteresis.Text = "JJG Hysteresis Test Signal";
+            btnJJGHysteresis.BackColor = Color.White;
+            btnJJGHysteresis.Click += onJJGHysteresisSignalClick;
 
-            Button btn3 = new Button();
-            this.Controls.Add(btn3);
+            Button btnRamp600 = new Button();
+            this.Controls.Add(btnRamp600);
             p = btnSpecialWaveform[i - 1].Location;
             p.Y += 72;
-            btn3.Location = p;
-            btn3.Width = btnSpecialWaveform[i - 1].Width;
-            btn3.Text = "600 mV Ramp";
-            btn3.BackColor = Color.White;
-            btn3.Click += onRamp600Click;
+            btnRamp600.Location = p;
+            btnRamp600.Width = btnSpecialWaveform[i - 1].Width;
+            btnRamp600.Text = "600 mV Ramp";
+            btnRamp600.BackColor = Color.White;
+            btnRamp600.Click += onRamp600Click;
             // The ramp button is created but kept hidden.
-            btn3.Visible = false;
+            btnRamp600.Visible = false;
         }
 
         void LoadATC_Click(object sender, EventArgs e)
