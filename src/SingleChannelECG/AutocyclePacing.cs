@@ -995,7 +995,7 @@ namespace SingleChannelECG
                 // Zero means no interval was passed in, so the designer value is kept. The value
                 // must lie in ChangeInterval's 5-60 range, or setting it throws.
                 if (time_frame_global != 0)  // dynamic adjust the time_frame from Form global
-                    ChangeInterval.Value = (decimal)time_frame_global;
+                    ChangeInterval.Value = time_frame_global;
 
 
 
@@ -1050,13 +1050,13 @@ namespace SingleChannelECG
                 ECGParameter P = ECGParameters[i];
                 P.L.Location = new Point(10, (0 + i) * 25 + 10);
 
-                this.Controls.Add((Control)P.L);
+                this.Controls.Add(P.L);
 
                 for (int j = 0; j < P.length; j++)
                 {
                     CheckBox S = P.Selection[j];
                     S.Location = new Point(0 + j * P.Spacing, (0 + i) * 25 + 10); //origin Panel 為主畫面每次設定設定後選項仍存在
-                    panel1.Controls.Add((Control)S);
+                    panel1.Controls.Add(S);
 
                 }
             }
