@@ -1631,7 +1631,7 @@ namespace SingleChannelECG
                 while (!FindNextSettingReturnTrueIfLast());
             }
             catch (Exception E) {
-                string s = ("Write " + filename + " failed"); MessageBox.Show(E.ToString(), s);
+                MessageBox.Show(E.ToString(), "Write " + filename + " failed");
                 F.Close();
                 return;
             }
