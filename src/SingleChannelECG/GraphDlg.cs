@@ -65,8 +65,7 @@ namespace SingleChannelECG
 
             // Only the maximum is fixed, at 5 s; the minimum stays as the pane leaves it.
             double init_time = 5;
-            double xMax = init_time;
-            Z.GraphPane.XAxis.Scale.Max = xMax;
+            Z.GraphPane.XAxis.Scale.Max = init_time;
             Z.GraphPane.XAxis.Scale.MajorStep = 1;
 
             // A 0.2 s minor step against a 1 s major step gives five minor cells per second.
