@@ -41,8 +41,8 @@ namespace SingleChannelECG
                 // Each parameter code sets one HttpServer value and, for most codes, its blink
                 // flag. A code not listed here changes nothing in the switch, but it can still
                 // match the SelfDefineParameter check after it.
-                string str2 = DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "");
-                switch (str2)
+                string secg_function_parameter_code = DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "");
+                switch (secg_function_parameter_code)
                 {
                     case "LEAD_E":
                         HttpServer.LEAD_E_Type = DBfunc.DBNull_str(dv[i]["secg_function_parameter_value"], "");
@@ -443,8 +443,8 @@ namespace SingleChannelECG
                 string Number_str = "";
                 decimal Number = new decimal();
                 string operator_sign;
-                string str1 = DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "");
-                switch (str1)
+                string secg_function_parameter_code = DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "");
+                switch (secg_function_parameter_code)
                 {
                     case "LEAD_E":
                         // For LEAD_E, both right-hand columns name sources (LEAD_E or a
@@ -686,8 +686,7 @@ namespace SingleChannelECG
         {
             string right1_Number = get_httpServer_current_secg_value_LEAD_E(right1_object_current_value);
             string right2_Number = get_httpServer_current_secg_value_LEAD_E(right2_object_current_value);
-            string str = operator_sign;
-            if (("+" == str) == true)
+            if ("+" == operator_sign)
             {
                 return (right1_Number + "," + right2_Number);
             }
@@ -703,8 +702,7 @@ namespace SingleChannelECG
         {
             decimal right1_Number = get_httpServer_current_secg_value(right1_object_current_value);
             decimal right2_Number = get_httpServer_current_secg_value(right2_object_current_value);
-            string str = operator_sign;
-            switch (str)
+            switch (operator_sign)
             {
                 case "+":
                     return System.Math.Round((decimal)(right1_Number + right2_Number), 2);
@@ -738,8 +736,7 @@ namespace SingleChannelECG
         /// </summary>
         public static string get_httpServer_current_secg_value_LEAD_E(string secg_function_parameter_code)
         {
-            string str = secg_function_parameter_code;
-            if (str == "LEAD_E")
+            if (secg_function_parameter_code == "LEAD_E")
             {
                 return HttpServer.LEAD_E_Type;
             }
