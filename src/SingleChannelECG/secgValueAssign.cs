@@ -397,13 +397,13 @@ namespace SingleChannelECG
                 // matched. The code is the 19-character prefix "SelfDefineParameter" followed by a
                 // two-digit slot number. For example, "SelfDefineParameter07" stores the value in
                 // slot 7.
-                if (DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "").Length >= 19 && "SelfDefineParameter" == DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "").Substring(0, 0x13))
+                if (DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "").Length >= 19 && "SelfDefineParameter" == DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "").Substring(0, 19))
                 {
                     string Value = DBfunc.DBNull_str(dv[i]["secg_function_parameter_value"], "");
                     // The two characters after the prefix are read as a decimal number, so "05"
                     // and "5x" are handled differently by Convert.ToInt32. Only the first of these
                     // parses.
-                    int index = Convert.ToInt32(DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "").Substring(0x13, 2));
+                    int index = Convert.ToInt32(DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "").Substring(19, 2));
                     HttpServer.SelfDefineParameter[index] = Value;
                 }
 
@@ -441,7 +441,7 @@ namespace SingleChannelECG
             for (int i = 0; i < dv.Count; i++)
             {
                 string Number_str = "";
-                decimal Number = new decimal();
+                decimal Number = 0m;
                 string operator_sign;
                 string secg_function_parameter_code = DBfunc.DBNull_str(dv[i]["secg_function_parameter_code"], "");
                 switch (secg_function_parameter_code)
@@ -453,7 +453,7 @@ namespace SingleChannelECG
                         string LEAD_E_right1_object_current_value = DBfunc.DBNull_str(dv[i]["right1_object_current_value"], "");
                         operator_sign = DBfunc.DBNull_str(dv[i]["operator_sign"], "");
                         string LEAD_E_right2_object_current_value = DBfunc.DBNull_str(dv[i]["right2_object_current_value"], "");
-                        HttpServer.LEAD_E_Type = get_result_value_Lead_E_Type(LEAD_E_right1_object_current_value, operator_sign, LEAD_E_right2_object_current_value).ToString();
+                        HttpServer.LEAD_E_Type = get_result_value_Lead_E_Type(LEAD_E_right1_object_current_value, operator_sign, LEAD_E_right2_object_current_value);
 
                         if (DBfunc.DBNull_str(dv[i]["if_set_html_blink"], "") == "1")
                         {
@@ -705,13 +705,13 @@ namespace SingleChannelECG
             switch (operator_sign)
             {
                 case "+":
-                    return System.Math.Round((decimal)(right1_Number + right2_Number), 2);
+                    return System.Math.Round(right1_Number + right2_Number, 2);
 
                 case "-":
-                    return System.Math.Round((decimal)(right1_Number - right2_Number), 2);
+                    return System.Math.Round(right1_Number - right2_Number, 2);
 
                 case "*":
-                    return System.Math.Round((decimal)(right1_Number * right2_Number), 2);
+                    return System.Math.Round(right1_Number * right2_Number, 2);
 
                 case "/":
                     // Division by zero returns 0 instead of throwing. A non-zero divisor breaks
@@ -726,7 +726,7 @@ namespace SingleChannelECG
                     // An empty or unrecognised operator sign yields 0.
                     return 0M;
             }
-            return System.Math.Round((decimal)(right1_Number / right2_Number), 2);
+            return System.Math.Round(right1_Number / right2_Number, 2);
         }
 
         /// <summary>
@@ -742,9 +742,9 @@ namespace SingleChannelECG
             }
             // The slot number is the two characters that follow the 19-character prefix, as in the
             // value loader.
-            if (secg_function_parameter_code.Length >= 0x13 && "SelfDefineParameter" == secg_function_parameter_code.Substring(0, 0x13))
+            if (secg_function_parameter_code.Length >= 19 && "SelfDefineParameter" == secg_function_parameter_code.Substring(0, 19))
             {
-                int index = Convert.ToInt32(secg_function_parameter_code.Substring(0x13, 2));
+                int index = Convert.ToInt32(secg_function_parameter_code.Substring(19, 2));
                 return HttpServer.SelfDefineParameter[index].ToString();
             }
             return "";
@@ -806,9 +806,9 @@ namespace SingleChannelECG
                 default:
                     // Any code starting with the SelfDefineParameter prefix reads that slot. The
                     // slot value is converted only when it is numeric, and is otherwise zero.
-                    if ((secg_function_parameter_code.Length >= 0x13) && ("SelfDefineParameter" == secg_function_parameter_code.Substring(0, 0x13)))
+                    if ((secg_function_parameter_code.Length >= 19) && ("SelfDefineParameter" == secg_function_parameter_code.Substring(0, 19)))
                     {
-                        int index = Convert.ToInt32(secg_function_parameter_code.Substring(0x13, 2));
+                        int index = Convert.ToInt32(secg_function_parameter_code.Substring(19, 2));
                         string value = HttpServer.SelfDefineParameter[index].ToString();
                         if (general.IsNumeric(value))
                         {
