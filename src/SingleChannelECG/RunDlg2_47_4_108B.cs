@@ -85,7 +85,7 @@ namespace SingleChannelECG {
             // This is an exact double comparison, so only a frequency of exactly 5.0 shows the
             // default criteria. Exactly one of the two labels is visible.
             this.labelDefault.Visible = p_dFreq == 5.0;
-            this.labelPass.Visible = !(p_dFreq == 5.0);
+            this.labelPass.Visible = p_dFreq != 5.0;
             // Checking a radio raises CheckedChanged, which calls m_Parent.DisplayResChange, so
             // m_Parent must be assigned before this switch.
             switch (p_eDisplay) {

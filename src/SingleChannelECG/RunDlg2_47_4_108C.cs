@@ -91,7 +91,7 @@ namespace SingleChannelECG {
             // Only a pulse of exactly 200 shows the default criteria; any other value shows
             // labelPass.
             this.labelDefault.Visible = p_nPulse == 200;
-            this.labelPass.Visible = !(p_nPulse == 200);
+            this.labelPass.Visible = p_nPulse != 200;
             // This raises CheckedChanged, and so DisplayResChange, during construction, which
             // needs m_Parent already set. An unlisted scale sends nothing.
             switch (p_eDisplay) {
