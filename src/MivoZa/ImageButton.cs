@@ -71,12 +71,12 @@ namespace MivoZa
                 // Copies the parent's current pixels under the button as its background, then
                 // draws the image on top. The HDC from GetHdc is released before the Graphics is
                 // used again, and the parent DC is released after the copy.
-                IntPtr num = WindowAPI.GetDC(this.Parent.Handle);
+                IntPtr parentDC = WindowAPI.GetDC(this.Parent.Handle);
                 Rectangle regionInParent = this.RegionInParent;
-                WindowAPI.BitBlt(e.Graphics.GetHdc(), 0, 0, this.ClientSize.Width, this.ClientSize.Height, num, regionInParent.Left, regionInParent.Top, TernaryRasterOperations.SRCCOPY);
+                WindowAPI.BitBlt(e.Graphics.GetHdc(), 0, 0, this.ClientSize.Width, this.ClientSize.Height, parentDC, regionInParent.Left, regionInParent.Top, TernaryRasterOperations.SRCCOPY);
                 e.Graphics.ReleaseHdc();
 
-                WindowAPI.ReleaseDC(this.Parent.Handle, num);
+                WindowAPI.ReleaseDC(this.Parent.Handle, parentDC);
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                 if (image != null)
                 {
