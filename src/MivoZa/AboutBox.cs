@@ -157,10 +157,10 @@ namespace MivoZa
             // The comparison is on strings, so "03" would not match 3.
             string version = SingleChannelECG.SingleChannelECG.Get().FWVersion;
             int pos = version.IndexOf('.');
-            string str = version.Substring(0, pos);
-            if (iMainVer.ToString() != str)
+            string mainVersion = version.Substring(0, pos);
+            if (iMainVer.ToString() != mainVersion)
             {
-                MessageBox.Show("BIN File Main Version: " + iMainVer.ToString() + " Uncompatibal with Current Version: " + str + " !", "Update BIN File Failed");
+                MessageBox.Show("BIN File Main Version: " + iMainVer.ToString() + " Uncompatibal with Current Version: " + mainVersion + " !", "Update BIN File Failed");
                 return;
             }
 
